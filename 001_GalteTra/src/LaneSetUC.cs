@@ -55,16 +55,16 @@ namespace GalteTra
 
             // unhook
             if (items.First().Lane.Reversed)
-                ((Soldalix.InterLane)items.First().Lane.Tx).Tx_Barrier.PositionChanged -= new Soldalix.LaneBarrier.PositionChangedEvent(items.First().SetLeftImage);
+                ((Soldalix.InterLane)items.First().Lane.Tx).Tx_Barrier.PositionChanged -= new EventHandler(items.First().SetLeftImage);
             else
-                ((Soldalix.InterLane)items.First().Lane.Rx).Rx_Barrier.PositionChanged -= new Soldalix.LaneBarrier.PositionChangedEvent(items.First().SetLeftImage);
+                ((Soldalix.InterLane)items.First().Lane.Rx).Rx_Barrier.PositionChanged -= new EventHandler(items.First().SetLeftImage);
            
 
             // Hook up
             if (items.First().Lane.Reversed)
-                ((Soldalix.InterLane)items.First().Lane.Tx).Tx_Barrier.PositionChanged += new Soldalix.LaneBarrier.PositionChangedEvent(this.Last().SetRightImage);
+                ((Soldalix.InterLane)items.First().Lane.Tx).Tx_Barrier.PositionChanged += new EventHandler(this.Last().SetRightImage);
             else
-                ((Soldalix.InterLane)items.First().Lane.Rx).Rx_Barrier.PositionChanged += new Soldalix.LaneBarrier.PositionChangedEvent(this.Last().SetRightImage);
+                ((Soldalix.InterLane)items.First().Lane.Rx).Rx_Barrier.PositionChanged += new EventHandler(this.Last().SetRightImage);
             
             // Redraw both sides of the joined lanes so their images match the barrier state right
             // away.
@@ -97,15 +97,15 @@ namespace GalteTra
             {
                 // Remove old connection
                 if (this[index].Lane.Reversed)
-                    ((Soldalix.InterLane)this[index].Lane.Tx).Tx_Barrier.PositionChanged -= index > 0 ? new Soldalix.LaneBarrier.PositionChangedEvent(this[index - 1].SetRightImage) : this[index].SetLeftImage;
+                    ((Soldalix.InterLane)this[index].Lane.Tx).Tx_Barrier.PositionChanged -= index > 0 ? new EventHandler(this[index - 1].SetRightImage) : this[index].SetLeftImage;
                 else
-                    ((Soldalix.InterLane)this[index].Lane.Rx).Rx_Barrier.PositionChanged -= index > 0 ? new Soldalix.LaneBarrier.PositionChangedEvent(this[index - 1].SetRightImage) : this[index].SetLeftImage;
+                    ((Soldalix.InterLane)this[index].Lane.Rx).Rx_Barrier.PositionChanged -= index > 0 ? new EventHandler(this[index - 1].SetRightImage) : this[index].SetLeftImage;
 
                 // assumes this is called before added
                 if (this[index].Lane.Reversed)
-                    ((Soldalix.InterLane)this[index].Lane.Tx).Tx_Barrier.PositionChanged += new Soldalix.LaneBarrier.PositionChangedEvent(item.SetRightImage);
+                    ((Soldalix.InterLane)this[index].Lane.Tx).Tx_Barrier.PositionChanged += new EventHandler(item.SetRightImage);
                 else
-                    ((Soldalix.InterLane)this[index].Lane.Rx).Rx_Barrier.PositionChanged += new Soldalix.LaneBarrier.PositionChangedEvent(item.SetRightImage);
+                    ((Soldalix.InterLane)this[index].Lane.Rx).Rx_Barrier.PositionChanged += new EventHandler(item.SetRightImage);
 
                 item.rightHandPictureBox.Image = item.GetRightImage();
                 item.leftHandPictureBox.Image = item.GetLeftImage();
@@ -123,9 +123,9 @@ namespace GalteTra
                 // A Reversed lane exposes the shared barrier on its Tx pedestal; otherwise it is
                 // on Rx. The same choice is made in every rewiring step below.
                 if (item.Lane.Reversed)
-                    ((Soldalix.InterLane)item.Lane.Tx).Tx_Barrier.PositionChanged += new Soldalix.LaneBarrier.PositionChangedEvent(this[index - 1].SetRightImage);
+                    ((Soldalix.InterLane)item.Lane.Tx).Tx_Barrier.PositionChanged += new EventHandler(this[index - 1].SetRightImage);
                 else
-                    ((Soldalix.InterLane)item.Lane.Rx).Rx_Barrier.PositionChanged += new Soldalix.LaneBarrier.PositionChangedEvent(this[index - 1].SetRightImage);
+                    ((Soldalix.InterLane)item.Lane.Rx).Rx_Barrier.PositionChanged += new EventHandler(this[index - 1].SetRightImage);
 
                 // Redraw the left neighbour at once so it shows the current barrier state without
                 // waiting for the next PositionChanged event.
@@ -160,9 +160,9 @@ namespace GalteTra
                         ((Soldalix.Pedestal)this[index].Lane.Rx).Barrier.PositionChanged -= this[index - 1].SetRightImage;
 
                     if (this[index].Lane.Reversed)
-                        ((Soldalix.Pedestal)this[index].Lane.Tx).Barrier.PositionChanged += new Soldalix.LaneBarrier.PositionChangedEvent(this[index].SetLeftImage);
+                        ((Soldalix.Pedestal)this[index].Lane.Tx).Barrier.PositionChanged += new EventHandler(this[index].SetLeftImage);
                     else
-                        ((Soldalix.Pedestal)this[index].Lane.Rx).Barrier.PositionChanged += new Soldalix.LaneBarrier.PositionChangedEvent(this[index].SetLeftImage);
+                        ((Soldalix.Pedestal)this[index].Lane.Rx).Barrier.PositionChanged += new EventHandler(this[index].SetLeftImage);
 
 
                     // Force update
@@ -190,9 +190,9 @@ namespace GalteTra
 
                         // Reattach UC to next lane
                         if (this[index + 1].Lane.Reversed)
-                            ((Soldalix.InterLane)this[index + 1].Lane.Tx).Tx_Barrier.PositionChanged += new Soldalix.LaneBarrier.PositionChangedEvent(this[index-1].SetRightImage);
+                            ((Soldalix.InterLane)this[index + 1].Lane.Tx).Tx_Barrier.PositionChanged += new EventHandler(this[index-1].SetRightImage);
                         else
-                            ((Soldalix.InterLane)this[index + 1].Lane.Rx).Rx_Barrier.PositionChanged += new Soldalix.LaneBarrier.PositionChangedEvent(this[index-1].SetRightImage);
+                            ((Soldalix.InterLane)this[index + 1].Lane.Rx).Rx_Barrier.PositionChanged += new EventHandler(this[index-1].SetRightImage);
 
 
                         // force update since we used (changed barrier) in middle and not the last (click event)
@@ -215,9 +215,9 @@ namespace GalteTra
                         ((Soldalix.Pedestal)this[index + 1].Lane.Rx).Barrier.PositionChanged -= this[index].SetRightImage;
 
                     if (this[index + 1].Lane.Reversed)
-                        ((Soldalix.Pedestal)this[index + 1].Lane.Tx).Barrier.PositionChanged += new Soldalix.LaneBarrier.PositionChangedEvent(this[index + 1].SetLeftImage);
+                        ((Soldalix.Pedestal)this[index + 1].Lane.Tx).Barrier.PositionChanged += new EventHandler(this[index + 1].SetLeftImage);
                     else
-                        ((Soldalix.Pedestal)this[index + 1].Lane.Rx).Barrier.PositionChanged += new Soldalix.LaneBarrier.PositionChangedEvent(this[index + 1].SetLeftImage);
+                        ((Soldalix.Pedestal)this[index + 1].Lane.Rx).Barrier.PositionChanged += new EventHandler(this[index + 1].SetLeftImage);
                     this[index].leftHandPictureBox.Image = this[index].GetLeftImage();
                     this[index].rightHandPictureBox.Image = this[index].GetRightImage();
                     this[index + 1].leftHandPictureBox.Image = this[index+1].GetLeftImage();
@@ -305,18 +305,18 @@ namespace GalteTra
                         ((Soldalix.Pedestal)lset.Lane.Tx).Barrier.PositionChanged -= lset.SetRightImage;
 
                         // Must keep open since lane was reveresed from left to right.
-                        ((Soldalix.Pedestal)lset.Lane.Tx).Barrier.PositionChanged += new Soldalix.LaneBarrier.PositionChangedEvent(lset.SetLeftImage);
+                        ((Soldalix.Pedestal)lset.Lane.Tx).Barrier.PositionChanged += new EventHandler(lset.SetLeftImage);
 
                         // The lane events change from Left to Right on Barrier, which is denoted by type in the Rx Pedestal
                         if (peek)
                         {
                             ((Soldalix.InterLane)lset.Lane.Rx).Rx_Barrier.PositionChanged -= lset.SetLeftImage;
-                            ((Soldalix.InterLane)lset.Lane.Rx).Rx_Barrier.PositionChanged += new Soldalix.LaneBarrier.PositionChangedEvent(lset.SetRightImage);
+                            ((Soldalix.InterLane)lset.Lane.Rx).Rx_Barrier.PositionChanged += new EventHandler(lset.SetRightImage);
                         }
                         else
                         {
                             ((Soldalix.Pedestal)lset.Lane.Rx).Barrier.PositionChanged -= lset.SetLeftImage;
-                            ((Soldalix.Pedestal)lset.Lane.Rx).Barrier.PositionChanged += new Soldalix.LaneBarrier.PositionChangedEvent(lset.SetRightImage);
+                            ((Soldalix.Pedestal)lset.Lane.Rx).Barrier.PositionChanged += new EventHandler(lset.SetRightImage);
                         }
                     }
                     else
@@ -324,18 +324,18 @@ namespace GalteTra
                         ((Soldalix.Pedestal)lset.Lane.Rx).Barrier.PositionChanged -= lset.SetRightImage;
 
                         // Must keep open
-                        ((Soldalix.Pedestal)lset.Lane.Rx).Barrier.PositionChanged += new Soldalix.LaneBarrier.PositionChangedEvent(lset.SetLeftImage);
+                        ((Soldalix.Pedestal)lset.Lane.Rx).Barrier.PositionChanged += new EventHandler(lset.SetLeftImage);
 
                         // The lane events change from Left to Right on Barrier.
                         if (peek)
                         {
                             ((Soldalix.InterLane)lset.Lane.Tx).Tx_Barrier.PositionChanged -= lset.SetLeftImage;
-                            ((Soldalix.InterLane)lset.Lane.Tx).Tx_Barrier.PositionChanged += new Soldalix.LaneBarrier.PositionChangedEvent(lset.SetRightImage);
+                            ((Soldalix.InterLane)lset.Lane.Tx).Tx_Barrier.PositionChanged += new EventHandler(lset.SetRightImage);
                         }
                         else
                         {
                             ((Soldalix.Pedestal)lset.Lane.Tx).Barrier.PositionChanged -= lset.SetLeftImage;
-                            ((Soldalix.Pedestal)lset.Lane.Tx).Barrier.PositionChanged += new Soldalix.LaneBarrier.PositionChangedEvent(lset.SetRightImage);
+                            ((Soldalix.Pedestal)lset.Lane.Tx).Barrier.PositionChanged += new EventHandler(lset.SetRightImage);
                         }
                     }
                 }
@@ -347,36 +347,36 @@ namespace GalteTra
                     if (lset.Lane.Reversed)
                     {
                         ((Soldalix.InterLane)ator.Current.Lane.Tx).Tx_Barrier.PositionChanged -= ator.Current.SetRightImage;
-                        ((Soldalix.InterLane)ator.Current.Lane.Tx).Tx_Barrier.PositionChanged += new Soldalix.LaneBarrier.PositionChangedEvent(lset.SetRightImage);
+                        ((Soldalix.InterLane)ator.Current.Lane.Tx).Tx_Barrier.PositionChanged += new EventHandler(lset.SetRightImage);
 
 
                         // Note: Rx ped could be intermediate or down, because top bottom conveyor is not mandatory
-                        if (ator.Current.Lane.Rx.Type == Soldalix.PedestalType.Interlane10ft)
+                        if (ator.Current.Lane.Rx.Type == Soldalix.PedestalType.Ix)
                         {
                             ((Soldalix.InterLane)ator.Current.Lane.Rx).Rx_Barrier.PositionChanged -= lset.SetRightImage;
-                            ((Soldalix.InterLane)ator.Current.Lane.Rx).Rx_Barrier.PositionChanged += new Soldalix.LaneBarrier.PositionChangedEvent(ator.Current.SetRightImage);
+                            ((Soldalix.InterLane)ator.Current.Lane.Rx).Rx_Barrier.PositionChanged += new EventHandler(ator.Current.SetRightImage);
                         }
                         else
                         {
                             ((Soldalix.Pedestal)ator.Current.Lane.Rx).Barrier.PositionChanged -= lset.SetRightImage;
-                            ((Soldalix.Pedestal)ator.Current.Lane.Rx).Barrier.PositionChanged += new Soldalix.LaneBarrier.PositionChangedEvent(ator.Current.SetRightImage);
+                            ((Soldalix.Pedestal)ator.Current.Lane.Rx).Barrier.PositionChanged += new EventHandler(ator.Current.SetRightImage);
                         }
                     }
                     else
                     {
                         ((Soldalix.InterLane)ator.Current.Lane.Rx).Rx_Barrier.PositionChanged -= ator.Current.SetRightImage;
-                        ((Soldalix.InterLane)ator.Current.Lane.Rx).Rx_Barrier.PositionChanged += new Soldalix.LaneBarrier.PositionChangedEvent(lset.SetRightImage);
+                        ((Soldalix.InterLane)ator.Current.Lane.Rx).Rx_Barrier.PositionChanged += new EventHandler(lset.SetRightImage);
 
                         // Note: Tx ped could be intermediate or down, because top bottom conveyor is not mandatory
-                        if (ator.Current.Lane.Tx.Type == Soldalix.PedestalType.Interlane10ft)
+                        if (ator.Current.Lane.Tx.Type == Soldalix.PedestalType.Ix)
                         {
                             ((Soldalix.InterLane)ator.Current.Lane.Tx).Tx_Barrier.PositionChanged -= lset.SetRightImage;
-                            ((Soldalix.InterLane)ator.Current.Lane.Tx).Tx_Barrier.PositionChanged += new Soldalix.LaneBarrier.PositionChangedEvent(ator.Current.SetRightImage);
+                            ((Soldalix.InterLane)ator.Current.Lane.Tx).Tx_Barrier.PositionChanged += new EventHandler(ator.Current.SetRightImage);
                         }
                         else
                         {
                             ((Soldalix.Pedestal)ator.Current.Lane.Tx).Barrier.PositionChanged -= lset.SetRightImage;
-                            ((Soldalix.Pedestal)ator.Current.Lane.Tx).Barrier.PositionChanged += new Soldalix.LaneBarrier.PositionChangedEvent(ator.Current.SetRightImage);
+                            ((Soldalix.Pedestal)ator.Current.Lane.Tx).Barrier.PositionChanged += new EventHandler(ator.Current.SetRightImage);
                         }
                     }   
 

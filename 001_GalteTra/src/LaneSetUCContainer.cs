@@ -146,7 +146,7 @@ namespace GalteTra
 
                 // Reversed swaps which pedestal belongs to which side: the right side is Tx, or Rx
                 // when reversed.
-                if ((ucLane.Lane.Reversed ? ucLane.Lane.Rx : ucLane.Lane.Tx).Type == PedestalType.BACKWARDS_PIPE)
+                if ((ucLane.Lane.Reversed ? ucLane.Lane.Rx : ucLane.Lane.Tx).Type == PedestalType.Ix)
                     ucLane.rightHandPictureBox.Click -= ucLane.OnClick;
                 else
                     tableLayoutPanel1.SetColumnSpan(ucLane.rightHandPictureBox, 1);
@@ -169,7 +169,7 @@ namespace GalteTra
                 tableLayoutPanel1.SetColumnSpan(ucLane.lowerButtonControl, 2);
 
                 // A left side whose pedestal is a backwards pipe gets no picture in the grid.
-                if ((ucLane.Lane.Reversed ? ucLane.Lane.Tx : ucLane.Lane.Rx).Type != PedestalType.BACKWARDS_PIPE)
+                if ((ucLane.Lane.Reversed ? ucLane.Lane.Tx : ucLane.Lane.Rx).Type != PedestalType.Ix)
                 {
                     tableLayoutPanel1.Controls.Add(ucLane.leftHandPictureBox);
                     tableLayoutPanel1.SetCellPosition(ucLane.leftHandPictureBox, new TableLayoutPanelCellPosition(c, 2));
@@ -178,7 +178,7 @@ namespace GalteTra
                 tableLayoutPanel1.Controls.Add(ucLane.rightHandPictureBox);
                 tableLayoutPanel1.SetCellPosition(ucLane.rightHandPictureBox, new TableLayoutPanelCellPosition(c + 1, 2));
                 // The right picture then spans both lane columns, filling the empty left cell.
-                if ((ucLane.Lane.Reversed ? ucLane.Lane.Rx : ucLane.Lane.Tx).Type == PedestalType.BACKWARDS_PIPE)
+                if ((ucLane.Lane.Reversed ? ucLane.Lane.Rx : ucLane.Lane.Tx).Type == PedestalType.Ix)
                     tableLayoutPanel1.SetColumnSpan(ucLane.rightHandPictureBox, 2);
             }
         }

@@ -2,46 +2,41 @@ namespace GalteTra
 {
     using Soldalix;
     using System;
-    using System.CodeDom.Compiler;
-    using System.ComponentModel;
-    using System.Diagnostics;
     using System.Drawing;
-    using System.Globalization;
-    using System.Resources;
     using System.Windows.Forms;
     using System.Collections.Generic;
     using Barrier = Soldalix.Barrier;
-    using Label = System.Windows.Forms.Label;
 
-    [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0"), DebuggerNonUserCode]
-    public class LaneUC : Control
+    public partial class LaneUC : Control
     {
         protected internal EventHandler SetRightImage, SetLeftImage;
         private bool singleAccess = true;
         private Color backColor;
         private bool singleNotMulti;
         private Lane lane;
-        private IContainer components;
-        protected internal ButtonControl upperButtonControl;
-        protected internal ButtonControl lowerButtonControl;
-        protected internal PictureBox leftHandPictureBox;
-        protected internal PictureBox rightHandPictureBox;
-        protected internal Label laneNameLabel;
-        private static ResourceManager resourceMan;
-        private static CultureInfo resourceCulture;
 
-        protected internal event EventHandler Click;
+        /// <summary>
+        /// This hides Control.Click so the tile raises one event whichever child is clicked. The
+        /// sender is always this tile, not the child control.
+        /// </summary>
+        protected internal new event EventHandler Click;
 
         public LaneUC(Lane l)
         {
+            // The lane is dereferenced at once for its name, images and events, so a null argument
+            // is rejected before any of that runs.
             if (l == null)
                 throw new ArgumentNullException("LaneUC does not accept a null argument");
             this.InitializeComponent();
             this.lane = l;
             this.laneNameLabel.Text = this.lane.Name.Trim();
+            // The images are set once here because the barrier events below only fire on a later
+            // change.
             this.leftHandPictureBox.Image = this.GetLeftImage();
             this.rightHandPictureBox.Image = this.GetRightImage();
             this.lane.TSPStateChanged += LaneTSPStateChanged;
+            // Barrier position events may be raised off the UI thread, so each refresh is
+            // marshalled through Invoke when it is needed.
             this.SetRightImage = delegate (object sender, EventArgs e)
             {
                 if (rightHandPictureBox.InvokeRequired)
@@ -67,11 +62,14 @@ namespace GalteTra
                 { leftHandPictureBox.Image = GetLeftImage(); }
             };
 
+            // The barrier events are wired to the side that matches the reversed flag. For an
+            // interlane on the right, both of its barriers refresh the right picture, because that
+            // image combines the two positions.
             if (!this.Lane.Reversed)
             {
-                if (this.Lane.Rx.Type != PedestalType.SimpleIx)
+                if (this.Lane.Rx.Type != PedestalType.Ix)
                     ((Pedestal)this.Lane.Rx).Barrier.PositionChanged += this.SetLeftImage;
-                if (this.Lane.Tx.Type != PedestalType.SimpleIx)
+                if (this.Lane.Tx.Type != PedestalType.Ix)
                 {
                     ((Pedestal)this.Lane.Tx).Barrier.PositionChanged += this.SetRightImage;
                 }
@@ -83,9 +81,9 @@ namespace GalteTra
             }
             else
             {
-                if (this.Lane.Tx.Type != PedestalType.SimpleIx)
+                if (this.Lane.Tx.Type != PedestalType.Ix)
                     ((Pedestal)this.Lane.Tx).Barrier.PositionChanged += this.SetLeftImage;
-                if (this.Lane.Rx.Type != PedestalType.SimpleIx)
+                if (this.Lane.Rx.Type != PedestalType.Ix)
                 {
                     ((Pedestal)this.Lane.Rx).Barrier.PositionChanged += this.SetRightImage;
                 }
@@ -101,6 +99,8 @@ namespace GalteTra
             this.upperButtonControl.button1.Click += this.SingleEntry;
             this.lowerButtonControl.button1.Click += this.SingleExit;
             
+            // This must match the single-entry handlers attached above, because SetMultipleEntry
+            // and SetSingleEntry decide from this flag which handlers to remove.
             this.singleNotMulti = true;
             this.leftHandPictureBox.Click += OnClick;
             this.rightHandPictureBox.Click += OnClick;
@@ -116,7 +116,13 @@ namespace GalteTra
                 Click(this, e);
         }
 
-        public Color BackColor
+        /// <summary>
+        /// This hides Control.BackColor. The value is kept in its own field and spread to the child
+        /// controls rather than painted on the control itself. When the right side is an
+        /// interlane, it keeps the default panel colour (245,245,250) no matter what colour is
+        /// requested.
+        /// </summary>
+        public new Color BackColor
         {
             get
             {
@@ -125,7 +131,7 @@ namespace GalteTra
             set
             {
                 Color c;
-                if ((Lane.Reversed ? Lane.Rx.Type : Lane.Tx.Type) != PedestalType.SimpleIx || value == Color.FromArgb(245, 245, 250))
+                if ((Lane.Reversed ? Lane.Rx.Type : Lane.Tx.Type) != PedestalType.Ix || value == Color.FromArgb(245, 245, 250))
                 {
                     this.rightHandPictureBox.BackColor = value;
                 }
@@ -147,6 +153,9 @@ namespace GalteTra
             }
             set
             {
+                // Setting the same value again does nothing, so the button images and handlers are
+                // only swapped on a real change. The new images start grey until the next TSP
+                // update recolours them.
                 if (this.singleAccess != value)
                 {
                     if (value)
@@ -187,6 +196,8 @@ namespace GalteTra
         }
         public void SetMultipleEntry()
         {
+            // The flag guard keeps exactly one command handler on each button. Without it, calling
+            // this twice would attach MultipleEntry twice and send each command twice.
             if (this.singleNotMulti)
             {
                 this.upperButtonControl.button1.Click -= this.SingleEntry;
@@ -209,6 +220,8 @@ namespace GalteTra
         }
         private void LaneTSPStateChanged(object sender, Lane.LaneEventArgs e)
         {
+            // TSP changes may be raised off the UI thread, so the images are marshalled through
+            // Invoke before they touch the buttons.
             if (InvokeRequired) { Invoke(new MethodInvoker(delegate()
             {
                 this.SetButtonImages();
@@ -217,6 +230,9 @@ namespace GalteTra
         }
         private void SetButtonImages()
         {
+            // Each button is grey when its TSP flag is clear and green when it is set. The upper
+            // button tests the DOWN flag on a reversed lane and the TX flag otherwise. The lower
+            // button uses the opposite flag, so the arrows follow the on-screen direction.
             this.upperButtonControl.button1.Image
                 = this.singleNotMulti
                 ? (this.Lane.TSP & (this.Lane.Reversed ? 8 : 2)) == 0
@@ -236,51 +252,6 @@ namespace GalteTra
                     ? GalteTra.Properties.Resources.Multi_Up_Grey
                     : GalteTra.Properties.Resources.Multi_Up_Green;
         }
-        internal static System.Drawing.Point label1_TrayLocation
-        {
-            get
-            {
-                object obj = ResourceManager.GetObject("label1.TrayLocation", resourceCulture);
-                return (System.Drawing.Point)(obj);
-            }
-        }
-        
-        internal static System.Drawing.Point pictureBox1_TrayLocation
-        {
-            get
-            {
-                object obj = ResourceManager.GetObject("pictureBox1.TrayLocation", resourceCulture);
-                return (System.Drawing.Point)(obj);
-            }
-        }
-        
-        internal static System.Drawing.Point pictureBox2_TrayLocation
-        {
-            get
-            {
-                object obj = ResourceManager.GetObject("pictureBox2.TrayLocation", resourceCulture);
-                return (System.Drawing.Point)(obj);
-            }
-        }
-        
-        internal static System.Drawing.Point userControl31_TrayLocation
-        {
-            get
-            {
-                object obj = ResourceManager.GetObject("userControl31.TrayLocation", resourceCulture);
-                return (System.Drawing.Point)(obj);
-            }
-        }
-        
-        internal static System.Drawing.Point userControl32_TrayLocation
-        {
-            get
-            {
-                object obj = ResourceManager.GetObject("userControl32.TrayLocation", resourceCulture);
-                return (System.Drawing.Point)(obj);
-            }
-        }
-
         private static Image[] GG150_Lh_images = {
             GalteTra.Properties.Resources.GG150_Lh_Cl,
             GalteTra.Properties.Resources.GG150_Lh_Ex,
@@ -299,6 +270,10 @@ namespace GalteTra
             GalteTra.Properties.Resources.IG300_Lh_Down,
             GalteTra.Properties.Resources.IG300_Lh_Bl
         };
+        /// <summary>
+        /// Slots 1 and 2 are null, so a barrier in either entry position shows an empty picture box
+        /// for this product.
+        /// </summary>
         private static Image[] GW_Lh_images = {
             GalteTra.Properties.Resources.Gw_Lh_Cl,
             null,
@@ -320,19 +295,19 @@ namespace GalteTra
         private static Dictionary<ProductName, Image[]> Lh_images
             = new Dictionary<ProductName, Image[]>
             {
-                { ProductName.Clear, CL_Lh_images },
-                { ProductName.GG300, GG300_Lh_images },
-                { ProductName.IG300, IG300_Lh_images },
-                { ProductName.GG150, GG150_Lh_images },
-                { ProductName.GG150_UR, GG150_Lh_images },
-                { ProductName.GG150_RU, GG150_Lh_images },
-                { ProductName.GG150_UL, GG150_Lh_images },
-                { ProductName.GG150_LU, GG150_Lh_images },
-                { ProductName.GateWorks, GW_Lh_images },
-                { ProductName.GetGuard, GG150_Lh_images },
-                { ProductName.BookEnd, GG150_Lh_images },
-                { ProductName.Optical, GG150_Lh_images },
-                { ProductName.DualDirection, DD_Lh_images }
+                { Soldalix.ProductName.Clearstyle, CL_Lh_images },
+                { Soldalix.ProductName.GG300, GG300_Lh_images },
+                { Soldalix.ProductName.IG300, IG300_Lh_images },
+                { Soldalix.ProductName.Compact_Optical, GG150_Lh_images },
+                { Soldalix.ProductName.GG200_ver3, GG150_Lh_images },
+                { Soldalix.ProductName.GG250, GG150_Lh_images },
+                { Soldalix.ProductName.GG400, GG150_Lh_images },
+                { Soldalix.ProductName.GG150, GG150_Lh_images },
+                { Soldalix.ProductName.Glasswing, GW_Lh_images },
+                { Soldalix.ProductName._400MA_400OT, GG150_Lh_images },
+                { Soldalix.ProductName._400AS, GG150_Lh_images },
+                { Soldalix.ProductName._30MA, GG150_Lh_images },
+                { Soldalix.ProductName.Door_Detective, DD_Lh_images }
             };
 
         private static Image[] GG150_Rh_images = {
@@ -374,19 +349,19 @@ namespace GalteTra
         private static Dictionary<ProductName, Image[]> Rh_images
             = new Dictionary<ProductName, Image[]>
             {
-                { ProductName.Clear, CL_Rh_images },
-                { ProductName.GG300, GG300_Rh_images },
-                { ProductName.IG300, IG300_Rh_images },
-                { ProductName.GG150, GG150_Rh_images },
-                { ProductName.GG150_UR, GG150_Rh_images },
-                { ProductName.GG150_RU, GG150_Rh_images },
-                { ProductName.GG150_UL, GG150_Rh_images },
-                { ProductName.GG150_LU, GG150_Rh_images },
-                { ProductName.GateWorks, GW_Rh_images },
-                { ProductName.GetGuard, GG150_Rh_images },
-                { ProductName.BookEnd, GG150_Rh_images },
-                { ProductName.Optical, GG150_Rh_images },
-                { ProductName.DualDirection, DD_Rh_images }
+                { Soldalix.ProductName.Clearstyle, CL_Rh_images },
+                { Soldalix.ProductName.GG300, GG300_Rh_images },
+                { Soldalix.ProductName.IG300, IG300_Rh_images },
+                { Soldalix.ProductName.Compact_Optical, GG150_Rh_images },
+                { Soldalix.ProductName.GG200_ver3, GG150_Rh_images },
+                { Soldalix.ProductName.GG250, GG150_Rh_images },
+                { Soldalix.ProductName.GG400, GG150_Rh_images },
+                { Soldalix.ProductName.GG150, GG150_Rh_images },
+                { Soldalix.ProductName.Glasswing, GW_Rh_images },
+                { Soldalix.ProductName._400MA_400OT, GG150_Rh_images },
+                { Soldalix.ProductName._400AS, GG150_Rh_images },
+                { Soldalix.ProductName._30MA, GG150_Rh_images },
+                { Soldalix.ProductName.Door_Detective, DD_Rh_images }
             };
 
         private static Image[] GG150_Ix_Images = {
@@ -443,6 +418,10 @@ namespace GalteTra
             GalteTra.Properties.Resources.IG300_Ix_BlDown,
             GalteTra.Properties.Resources.IG300_Ix_BlBl
         };
+        /// <summary>
+        /// Only the four combinations of closed (0) and blocked (3) have images. Any index that
+        /// involves entry slots 1 or 2 gives null, so the picture box shows nothing.
+        /// </summary>
         private static Image[] SingleBarrierPosition_Ix_Images = {
             GalteTra.Properties.Resources.GG150_Ix_ClCl,
             null,
@@ -522,24 +501,27 @@ namespace GalteTra
         private static Dictionary<ProductName, Image[]> Ix_images
             = new Dictionary<ProductName, Image[]>
             { 
-                { ProductName.Clear, Optical_Ix_Images },
-                { ProductName.GG300, GG300_Ix_Images },
-                { ProductName.IG300, IG300_Ix_Images },
-                { ProductName.GG150, Optical_Ix_Images },
-                { ProductName.GG150_UR, GG150_Ix_Images },
-                { ProductName.GG150_RU, GG150_Ix_Images },
-                { ProductName.GG150_UL, GG150_Ix_Images },
-                { ProductName.GG150_LU, GG150_Ix_Images },
-                { ProductName.GateWorks, GW_Ix_Images },
-                { ProductName.GetGuard, SingleBarrierPosition_Ix_Images },
-                { ProductName.BookEnd, SingleBarrierPosition_Ix_Images },
-                { ProductName.Optical, SingleBarrierPosition_Ix_Images }
+                { Soldalix.ProductName.Clearstyle, Optical_Ix_Images },
+                { Soldalix.ProductName.GG300, GG300_Ix_Images },
+                { Soldalix.ProductName.IG300, IG300_Ix_Images },
+                { Soldalix.ProductName.Compact_Optical, Optical_Ix_Images },
+                { Soldalix.ProductName.GG200_ver3, GG150_Ix_Images },
+                { Soldalix.ProductName.GG250, GG150_Ix_Images },
+                { Soldalix.ProductName.GG400, GG150_Ix_Images },
+                { Soldalix.ProductName.GG150, GG150_Ix_Images },
+                { Soldalix.ProductName.Glasswing, GW_Ix_Images },
+                { Soldalix.ProductName._400MA_400OT, SingleBarrierPosition_Ix_Images },
+                { Soldalix.ProductName._400AS, SingleBarrierPosition_Ix_Images },
+                { Soldalix.ProductName._30MA, SingleBarrierPosition_Ix_Images }
             };
         public Image GetLeftImage()
         {
-            if ((this.Lane.Reversed ? this.Lane.Tx : this.Lane.Rx).Type != PedestalType.SimpleIx)
+            // The left picture always comes from the pedestal at the lane's start: Rx normally, Tx
+            // when reversed. An interlane never appears on the left, so null is returned and the
+            // box is cleared.
+            if ((this.Lane.Reversed ? this.Lane.Tx : this.Lane.Rx).Type != PedestalType.Ix)
             {
-                if (this.Lane.ProductType == ProductName.DualDirection)
+                if (this.Lane.ProductType == Soldalix.ProductName.Door_Detective)
                     return Lh_images[this.Lane.ProductType][this.Lane.Reversed ? 1 : 0];
                 return Lh_images[this.Lane.ProductType][
                     GetPedestalImageIndex(this.Lane.Reversed
@@ -551,9 +533,9 @@ namespace GalteTra
         }
         public Image GetRightImage()
         {
-            if ((this.Lane.Reversed ? this.Lane.Rx.Type : this.Lane.Tx.Type) == PedestalType.SimpleIx)
+            if ((this.Lane.Reversed ? this.Lane.Rx.Type : this.Lane.Tx.Type) == PedestalType.Ix)
             {
-                if (this.Lane.ProductType == ProductName.IG300)
+                if (this.Lane.ProductType == Soldalix.ProductName.IG300)
                     return Ix_images
                         [(Lane.Reversed ? ((InterLane)Lane.Rx).tx_lane : ((InterLane)Lane.Tx).rx_lane).ProductType]
                         [GetInterlaneImageIndex((Lane.Reversed ? ((InterLane)Lane.Rx).Rx_Barrier : ((InterLane)Lane.Tx).Tx_Barrier).Position,
@@ -566,7 +548,7 @@ namespace GalteTra
             }
             else
             {
-                if (this.Lane.ProductType == ProductName.DualDirection)
+                if (this.Lane.ProductType == Soldalix.ProductName.Door_Detective)
                     return Rh_images[this.Lane.ProductType][this.Lane.Reversed ? 1 : 0];
                 return Rh_images[this.Lane.ProductType][
                     GetPedestalImageIndex(
@@ -579,12 +561,17 @@ namespace GalteTra
             {
                 case Barrier.BarrierPosition.Closed:
                     return 0;
-                case Barrier.BarrierPosition.Arm_1:
+                case Barrier.BarrierPosition.Open_Entry:
                     return this.Lane.Reversed ? 1 : 2;
-                case Barrier.BarrierPosition.Arm_2:
+                case Barrier.BarrierPosition.Open_Exit:
+                    // Exit and entry swap image slots when the lane is reversed, so the picture
+                    // keeps pointing the same way on screen. Slot 1 is the second image of a
+                    // table and slot 2 the third.
                     return this.Lane.Reversed ? 2 : 1;
-                case Barrier.BarrierPosition.Position_3:
+                case Barrier.BarrierPosition.Blank:
                     return 3;
+                // Any position not listed gets slot 3 too, so an unknown position always gets an
+                // index inside a four-entry table.
                 default:
                     return 3;
             }
@@ -593,113 +580,10 @@ namespace GalteTra
         {
             var lhIndex = GetPedestalImageIndex(Lh);
             var rhIndex = GetPedestalImageIndex(Rh);
+            // Packs the two 0..3 pedestal indexes into one 0..15 slot, left index as the row of
+            // four. Example: left 1 and right 2 give 1*4+2 = 6, the sixth-from-zero image of a
+            // 16-entry interlane table.
             return lhIndex * 4 + rhIndex;
-        }
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (this.components != null))
-            {
-                this.components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-        private void InitializeComponent()
-        {
-            this.upperButtonControl = new ButtonControl();
-            this.lowerButtonControl = new ButtonControl();
-            this.leftHandPictureBox = new System.Windows.Forms.PictureBox();
-            this.rightHandPictureBox = new System.Windows.Forms.PictureBox();
-            this.laneNameLabel = new System.Windows.Forms.Label();
-            ((System.ComponentModel.ISupportInitialize)(this.leftHandPictureBox)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.rightHandPictureBox)).BeginInit();
-            this.SuspendLayout();
-            // 
-            // userControl31
-            // 
-            this.upperButtonControl.BackColor = System.Drawing.Color.Transparent;
-            this.upperButtonControl.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.upperButtonControl.Location = new System.Drawing.Point(0, 0);
-            this.upperButtonControl.Margin = new System.Windows.Forms.Padding(0);
-            this.upperButtonControl.Name = "userControl31";
-            this.upperButtonControl.Size = new System.Drawing.Size(282, 71);
-            this.upperButtonControl.TabIndex = 0;
-            // 
-            // userControl32
-            // 
-            this.lowerButtonControl.BackColor = System.Drawing.Color.Transparent;
-            this.lowerButtonControl.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.lowerButtonControl.Location = new System.Drawing.Point(0, 0);
-            this.lowerButtonControl.Margin = new System.Windows.Forms.Padding(0);
-            this.lowerButtonControl.Name = "userControl32";
-            this.lowerButtonControl.Size = new System.Drawing.Size(282, 71);
-            this.lowerButtonControl.TabIndex = 0;
-            // 
-            // pictureBox1
-            // 
-            this.leftHandPictureBox.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.leftHandPictureBox.Location = new System.Drawing.Point(0, 0);
-            this.leftHandPictureBox.Margin = new System.Windows.Forms.Padding(0);
-            this.leftHandPictureBox.Name = "pictureBox1";
-            this.leftHandPictureBox.Size = new System.Drawing.Size(100, 50);
-            this.leftHandPictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-            this.leftHandPictureBox.TabIndex = 0;
-            this.leftHandPictureBox.TabStop = false;
-            // 
-            // pictureBox2
-            // 
-            this.rightHandPictureBox.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.rightHandPictureBox.Location = new System.Drawing.Point(0, 0);
-            this.rightHandPictureBox.Margin = new System.Windows.Forms.Padding(0);
-            this.rightHandPictureBox.Name = "pictureBox2";
-            this.rightHandPictureBox.Size = new System.Drawing.Size(100, 50);
-            this.rightHandPictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-            this.rightHandPictureBox.TabIndex = 0;
-            this.rightHandPictureBox.TabStop = false;
-            // 
-            // label1
-            // 
-            this.laneNameLabel.AutoSize = true;
-            this.laneNameLabel.BackColor = Color.FromArgb(245, 245, 250);
-            this.laneNameLabel.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.laneNameLabel.Location = new System.Drawing.Point(0, 0);
-            this.laneNameLabel.Margin = new System.Windows.Forms.Padding(0);
-            this.laneNameLabel.Name = "label1";
-            this.laneNameLabel.Size = new System.Drawing.Size(100, 23);
-            this.laneNameLabel.TabIndex = 0;
-            this.laneNameLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            ((System.ComponentModel.ISupportInitialize)(this.leftHandPictureBox)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.rightHandPictureBox)).EndInit();
-            this.ResumeLayout(false);
-
-        }
-
-        internal LaneUC()
-        {
-        }
-        [EditorBrowsable(EditorBrowsableState.Advanced)]
-        internal static ResourceManager ResourceManager
-        {
-            get
-            {
-                if (object.ReferenceEquals(resourceMan, null))
-                {
-                    ResourceManager temp = new ResourceManager("GalteTra.LaneUC", typeof(LaneUC).Assembly);
-                    resourceMan = temp;
-                }
-                return resourceMan;
-            }
-        }
-        [EditorBrowsable(EditorBrowsableState.Advanced)]
-        internal static CultureInfo Culture
-        {
-            get
-            {
-                return resourceCulture;
-            }
-            set
-            {
-                resourceCulture = value;
-            }
         }
     }
 }

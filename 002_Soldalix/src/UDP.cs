@@ -40,6 +40,14 @@ namespace Soldalix
             public UDPEventType EventType { get; set; }
         }
 
+        /// <summary>
+        /// Where "D" is sent: SOLDALIX_DISCOVERY_ADDRESS when it is set, else the broadcast address.
+        /// </summary>
+        private static string DiscoveryAddress
+        {
+            get { return Environment.GetEnvironmentVariable("SOLDALIX_DISCOVERY_ADDRESS") ?? "255.255.255.255"; }
+        }
+
         public UDP()
         {
             this.Port = 30303;
@@ -58,7 +66,7 @@ namespace Soldalix
             try
             {
                 this.Udp = new UdpClient();
-                this.EP = new IPEndPoint(IPAddress.Parse("255.255.255.255"), this.Port);
+                this.EP = new IPEndPoint(IPAddress.Parse(DiscoveryAddress), this.Port);
                 this.BindEP = new IPEndPoint(IPAddress.Any, this.Port);
             }
             catch (SocketException)
@@ -99,7 +107,7 @@ namespace Soldalix
             // A single ASCII "D" is broadcast. ReceiveCallback treats any received "D" as this
             // host's own message and keeps its sender as userIp.
             Byte[] sendBytes = Encoding.ASCII.GetBytes("D");
-            this.Udp.Send(sendBytes, sendBytes.Length, new IPEndPoint(IPAddress.Parse("255.255.255.255"), this.Port));
+            this.Udp.Send(sendBytes, sendBytes.Length, new IPEndPoint(IPAddress.Parse(DiscoveryAddress), this.Port));
         }
 
         public struct LaneState

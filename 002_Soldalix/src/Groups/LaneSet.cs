@@ -117,7 +117,7 @@ namespace Soldalix.Groups
                 if (this.Last().Reversed != item.Reversed) throw new ArgumentException();
             }
 
-            if ((index > 0) && (index < Count - 1))
+            if ((index > 0) && (index < Count))
                 ((InterLane)(this[index].Reversed ? this[index].Tx : this[index].Rx)).Dispose();
 
             // Links are built before base.Insert, while this[index] is still the lane that will
@@ -160,6 +160,11 @@ namespace Soldalix.Groups
 
         public void ReverseLanes()
         {
+            // Every link is undone first, because the new link of a lane and its successor takes
+            // the successor's pedestal that still joins it to the lane after it.
+            for (int i = 0; i < Count - 1; i++)
+                (this[i].Reversed ? (InterLane)this[i].Rx : (InterLane)this[i].Tx).Dispose();
+
             // Reads one lane ahead so that each lane and its successor can be relinked. The new
             // link is built in the order for the flipped direction, because Reversed changes only
             // afterwards. The last lane has no successor and is only flipped.
@@ -171,7 +176,6 @@ namespace Soldalix.Groups
                 hasNext = e.MoveNext();
                 if (hasNext)
                 {
-                    (l.Reversed ? (InterLane)l.Rx : (InterLane)l.Tx).Dispose();
                     new InterLane(l.Reversed ? l : e.Current,
                         l.Reversed ? e.Current : l);
                 }
