@@ -82,7 +82,8 @@ namespace GalteTra
                         if (Directory.Exists(dir))
                         {
                             AddGroup(Path.GetFileNameWithoutExtension(dir));
-                            var files = Directory.GetFiles(dir);
+                            // The sets in their saved order: 0.txt, 1.txt and so on
+                            var files = Directory.GetFiles(dir).OrderBy(f => f);
                             foreach (var file in files)
                             {
                                 if (File.Exists(file))
@@ -155,12 +156,12 @@ namespace GalteTra
             //Saving the groups
             foreach (var item in Groups.Keys)
             {
-                Directory.CreateDirectory("Soldalix\\" + item);
+                Directory.CreateDirectory(Path.Combine("Soldalix", item));
                 foreach (var set in Groups[item])
                 {
                     try
                     {
-                        File.WriteAllLines("Soldalix\\" + item + "\\" + Groups[item].ToList().IndexOf(set) + ".txt",
+                        File.WriteAllLines(Path.Combine("Soldalix", item, Groups[item].ToList().IndexOf(set) + ".txt"),
                         set.Select(l => l.IP + "," + l.Name + "," + l.MAC + "," + Soldalix.ProductType.IDProduct[l.ProductType.AsIntID()] + "," + l.CPU_Firmware_Revision + "," + l.motorFirmwareLoc + "," + l.motorFirmwareRem + "," + l.User + "," + l.GetEncryptedPassword() + "," + Convert.ToString(l.Reversed)));
                     }
                     catch (Exception x)

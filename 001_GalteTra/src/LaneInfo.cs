@@ -92,17 +92,29 @@ namespace GalteTra
 
         private void button5_Click(object sender, EventArgs e)
         {
-            Process.Start("http://" + richTextBox2.Text);
+            OpenPage("http://" + richTextBox2.Text);
         }
 
         private void button1_Click(object sender, EventArgs e)
         {
-            Process.Start("http://" + richTextBox2.Text + "/config");
+            OpenPage("http://" + richTextBox2.Text + "/config");
         }
 
         private void button2_Click(object sender, EventArgs e)
         {
-            Process.Start("http://" + richTextBox2.Text + "/admin");
+            OpenPage("http://" + richTextBox2.Text + "/admin");
+        }
+
+        /// <summary>
+        /// Opens a lane's page in the browser. Mono can't open a URL itself, so there xdg-open is
+        /// started with it.
+        /// </summary>
+        private static void OpenPage(string url)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", url);
+            else
+                Process.Start(url);
         }
 
         private void richTextBox4_TextChanged(object sender, EventArgs e)

@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using GalteTra;
+using Soldalix;
+using Xunit;
+
+namespace FastCmd.Tests
+{
+    /// <summary>
+    /// Drives the window as Program builds it: on an STA thread of its own, started in a folder
+    /// of its own, and closed (so saved) at the end.
+    /// </summary>
+    internal static class Window
+    {
+        public static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "fastcmd-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        /// <summary>
+        /// The one UI thread, as the program has one: each Run's work is done on it in turn.
+        /// </summary>
+        private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+        static Window()
+        {
+            var thread = new Thread(() => { foreach (Action job in work.GetConsumingEnumerable()) job(); }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        public static void Run(string folder, Action<Form1> body)
+        {
+            Exception error = null;
+            var done = new ManualResetEventSlim();
+            work.Add(() =>
+            {
+                Environment.CurrentDirectory = folder;
+                var form = new Form1();
+                try
+                {
+                    form.Show();
+                    // The start's own discovery holds port 30303 for about a second.
+                    Pump(1500);
+                    body(form);
+                    if (answerFailure != null)
+                        throw answerFailure;
+                }
+                catch (Exception e) { error = e; }
+                finally
+                {
+                    answerFailure = null;
+                    form.Close();
+                    form.Dispose();
+                    // The window's message boxes on a failed discovery go with it.
+                    typeof(Lane).GetField("DiscoveryFailed", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                    done.Set();
+                }
+            });
+            done.Wait();
+            if (error != null)
+                ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        public static void Pump(int milliseconds)
+        {
+            var clock = Stopwatch.StartNew();
+            while (clock.ElapsedMilliseconds < milliseconds)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        public static void WaitFor(Func<bool> condition)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(clock.ElapsedMilliseconds < 10000, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        public static T Find<T>(this Control form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        public static ToolStripMenuItem Item(this Form1 form, string name)
+        {
+            Func<ToolStripItemCollection, IEnumerable<ToolStripMenuItem>> all = null;
+            all = items => items.OfType<ToolStripMenuItem>().SelectMany(i => new[] { i }.Concat(all(i.DropDownItems)));
+            return all(form.Find<MenuStrip>("menuStrip1").Items).Single(i => i.Name == name);
+        }
+
+        public static LaneSetUCContainer Grid(this Form1 form)
+        {
+            return form.Find<LaneSetUCContainer>("laneUCContainer1");
+        }
+
+        /// <summary>
+        /// Answers the next dialog of type T that opens, while the window waits on it.
+        /// </summary>
+        private static readonly HashSet<Form> answered = new HashSet<Form>();
+        private static Exception answerFailure;
+
+        public static void Answer<T>(Action<T> answer) where T : Form
+        {
+            // The timer ticks on until the dialog has gone, so the dialog's loop wakes to end.
+            T dialog = null;
+            var timer = new System.Windows.Forms.Timer() { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                if (dialog != null)
+                {
+                    if (!dialog.Visible)
+                        timer.Dispose();
+                    return;
+                }
+                dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !(f is Form1) && answered.Add(f));
+                if (dialog != null)
+                {
+                    // A failed answer closes the dialog, and the test fails with it once done.
+                    try { answer(dialog); }
+                    catch (Exception x) { answerFailure = x; dialog.Close(); }
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// Writes a group's saved sets as the window writes them when it closes.
+        /// </summary>
+        public static void Save(string folder, string group, params Lane[][] sets)
+        {
+            string dir = Path.Combine(folder, "Soldalix", group);
+            Directory.CreateDirectory(dir);
+            for (int i = 0; i < sets.Length; i++)
+                File.WriteAllLines(Path.Combine(dir, i + ".txt"), sets[i].Select(l => string.Join(",", Soldalix.LaneTests.Saved(l))));
+        }
+    }
+}
