@@ -168,7 +168,8 @@ namespace GalteTra
                 tableLayoutPanel1.SetCellPosition(ucLane.lowerButtonControl, new TableLayoutPanelCellPosition(c, 3));
                 tableLayoutPanel1.SetColumnSpan(ucLane.lowerButtonControl, 2);
 
-                // A left side whose pedestal is a backwards pipe gets no picture in the grid.
+                // A left side on an interlane gets no picture in the grid: the neighbour's right
+                // picture spans it.
                 if ((ucLane.Lane.Reversed ? ucLane.Lane.Tx : ucLane.Lane.Rx).Type != PedestalType.Ix)
                 {
                     tableLayoutPanel1.Controls.Add(ucLane.leftHandPictureBox);

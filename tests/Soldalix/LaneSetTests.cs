@@ -76,6 +76,17 @@ namespace FastCmd.Tests.Soldalix
         }
 
         [Fact]
+        public void ClearedLanesCanBeGroupedAgain()
+        {
+            Lane[] l = Lanes(2);
+            var set = new LaneSet(l);
+            set.Clear();
+
+            Assert.All(l, lane => Assert.IsType<Pedestal>(lane.Tx));
+            AssertJoined(new LaneSet(l.Reverse()));
+        }
+
+        [Fact]
         public void ReverseLanesRejoinsEachPairTheOtherWay()
         {
             Lane[] l = Lanes(3);
