@@ -29,7 +29,7 @@ namespace FastCmd.Tests.GalteTra
                 Assert.Contains("FastCmd", about);
                 Assert.Contains("Version 1.0.0.0", about);
                 Assert.StartsWith("Soldalix - FastCmd", agreement);
-                Assert.Empty(Application.OpenForms.OfType<AboutForm>().Where(f => f.Visible));
+                Assert.DoesNotContain(Application.OpenForms.OfType<AboutForm>(), f => f.Visible);
             });
         }
     }
