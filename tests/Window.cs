@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net.NetworkInformation;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -50,11 +51,11 @@ namespace FastCmd.Tests
                 try
                 {
                     form.Show();
-                    // The start's own discovery holds port 30303 for about a second.
-                    Pump(1500);
+                    WaitForDiscovery();
                     body(form);
                     if (answerFailure != null)
                         throw answerFailure;
+                    WaitForDiscovery();
                 }
                 catch (Exception e) { error = e; }
                 finally
@@ -67,7 +68,9 @@ namespace FastCmd.Tests
                     done.Set();
                 }
             });
-            done.Wait();
+            // A dialog that no answer closes holds the UI thread; the test fails rather than waits.
+            if (!done.Wait(TimeSpan.FromMinutes(2)))
+                throw new TimeoutException("the window did not finish");
             if (error != null)
                 ExceptionDispatchInfo.Capture(error).Throw();
         }
@@ -80,6 +83,15 @@ namespace FastCmd.Tests
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
+        }
+
+        /// <summary>
+        /// Pumps until no discovery holds port 30303. A discovery started on the UI thread (at
+        /// the start, or by Find Lanes) closes its socket there, so it must not outlive its window.
+        /// </summary>
+        public static void WaitForDiscovery()
+        {
+            WaitFor(() => !IPGlobalProperties.GetIPGlobalProperties().GetActiveUdpListeners().Any(p => p.Port == 30303));
         }
 
         public static void WaitFor(Func<bool> condition)
