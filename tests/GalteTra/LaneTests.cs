@@ -10,17 +10,24 @@ namespace FastCmd.Tests.GalteTra
 {
     public class LaneTests
     {
+        /// <summary>
+        /// Runs the window on a saved group of one lane, which web serves, with that lane's tile.
+        /// </summary>
+        private static void RunOnOneLane(LaneWeb web, string mac, Action<Form1, LaneUC> body)
+        {
+            string folder = Window.NewFolder();
+            Window.Save(folder, "Group 1", new[] { Soldalix.LaneTests.Found(web.IP, mac) });
+            Window.Run(folder, form => body(form, form.Grid().Items[0][0]));
+        }
+
         [Fact]
         public void LaneInfoSetsTheLoginThatCommandsUseAndOpensThePages()
         {
             using (var web = new LaneWeb())
             {
-                string folder = Window.NewFolder();
-                Window.Save(folder, "Group 1", new[] { Soldalix.LaneTests.Found(web.IP, "00:04:A3:00:07:01") });
-                Window.Run(folder, form =>
+                RunOnOneLane(web, "00:04:A3:00:07:01", (form, tile) =>
                 {
                     form.Item("edit_TSMI").PerformClick();
-                    LaneUC tile = form.Grid().Items[0][0];
                     tile.OnClick(null, null);
                     string browser = Window.NewFolder();
                     File.WriteAllText(Path.Combine(browser, "xdg-open"), "#!/bin/sh\necho \"$1\" >> \"$(dirname \"$0\")/opened\"\n");
@@ -52,11 +59,8 @@ namespace FastCmd.Tests.GalteTra
         {
             using (var web = new LaneWeb())
             {
-                string folder = Window.NewFolder();
-                Window.Save(folder, "Group 1", new[] { Soldalix.LaneTests.Found(web.IP, "00:04:A3:00:07:02") });
-                Window.Run(folder, form =>
+                RunOnOneLane(web, "00:04:A3:00:07:02", (form, tile) =>
                 {
-                    LaneUC tile = form.Grid().Items[0][0];
                     tile.upperButtonControl.button1.PerformClick();
                     Window.WaitFor(() => web.Commands.Count == 1);
                     tile.lowerButtonControl.button1.PerformClick();
@@ -79,11 +83,8 @@ namespace FastCmd.Tests.GalteTra
         {
             using (var web = new LaneWeb())
             {
-                string folder = Window.NewFolder();
-                Window.Save(folder, "Group 1", new[] { Soldalix.LaneTests.Found(web.IP, "00:04:A3:00:07:03") });
-                Window.Run(folder, form =>
+                RunOnOneLane(web, "00:04:A3:00:07:03", (form, tile) =>
                 {
-                    LaneUC tile = form.Grid().Items[0][0];
                     var closed = tile.leftHandPictureBox.Image;
                     var grey = tile.upperButtonControl.button1.Image;
 
