@@ -774,7 +774,7 @@ namespace GalteTra
         private void ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             var ts = (ToolStripMenuItem)sender;
-            SelectedGroup = ts.Text;
+            BeginInvoke(new MethodInvoker(() => SelectedGroup = ts.Text));
         }
 
         private void EditModeFalse(object sender, EventArgs e)

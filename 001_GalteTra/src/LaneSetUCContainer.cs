@@ -196,6 +196,7 @@ namespace GalteTra
         {
             tableLayoutPanel1.Controls.Clear();
             tableLayoutPanel1.ColumnCount = 0;
+            tableLayoutPanel1.ColumnStyles.Clear();
         }
         private void Insert(int index, LaneSetUC item)
         {

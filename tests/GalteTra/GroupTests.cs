@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Soldalix;
 using Xunit;
@@ -22,8 +23,13 @@ namespace FastCmd.Tests.GalteTra
                 Assert.Equal("Group 2", group.Text);
                 Assert.Empty(form.Grid().Items);
 
-                group.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Group 1").PerformClick();
-                Assert.Equal("Group 1", group.Text);
+                // Chosen with the mouse: the group changes once the item has finished its click.
+                group.ShowDropDown();
+                var bounds = group.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Group 1").Bounds;
+                var point = new MouseEventArgs(MouseButtons.Left, 1, bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2, 0);
+                foreach (string raise in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" })
+                    typeof(ToolStripDropDown).GetMethod(raise, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(group.DropDown, new object[] { point });
+                Window.WaitFor(() => group.Text == "Group 1");
                 Assert.Equal("10.0.1.1", form.Grid().Items.Single().Single().Lane.IP);
 
                 form.Find<Button>("button4").PerformClick();

@@ -1,0 +1,28 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace FastCmd.Tests.GalteTra
+{
+    public class GridTests
+    {
+        [Fact]
+        public void EachLaneKeepsAnEvenShareOfTheWidthWhenTheGridIsRebuilt()
+        {
+            string folder = Window.NewFolder();
+            Window.Save(folder, "Group 1", new[] { Soldalix.LaneTests.Found("10.0.3.1", "00:04:A3:00:07:01") }, new[] { Soldalix.LaneTests.Found("10.0.3.2", "00:04:A3:00:07:02") });
+            Window.Save(folder, "Group 2", new[] { Soldalix.LaneTests.Found("10.0.3.3", "00:04:A3:00:07:03") });
+            Window.Run(folder, form =>
+            {
+                // Away to the other group and back again: two rebuilds.
+                form.Find<Button>("button4").PerformClick();
+                form.Find<Button>("button4").PerformClick();
+                Assert.Equal(2, form.Grid().Items.Count);
+
+                int[] widths = form.Grid().tableLayoutPanel1.GetColumnWidths();
+                Assert.Equal(4, widths.Length);
+                Assert.True(widths.Max() - widths.Min() <= 4, string.Join(", ", widths));
+            });
+        }
+    }
+}
