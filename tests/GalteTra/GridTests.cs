@@ -10,8 +10,8 @@ namespace FastCmd.Tests.GalteTra
         public void EachLaneKeepsAnEvenShareOfTheWidthWhenTheGridIsRebuilt()
         {
             string folder = Window.NewFolder();
-            Window.Save(folder, "Group 1", new[] { Soldalix.LaneTests.Found("10.0.3.1", "00:04:A3:00:07:01") }, new[] { Soldalix.LaneTests.Found("10.0.3.2", "00:04:A3:00:07:02") });
-            Window.Save(folder, "Group 2", new[] { Soldalix.LaneTests.Found("10.0.3.3", "00:04:A3:00:07:03") });
+            Window.Save(folder, "Group 1", new[] { Soldalix.LaneTests.Found("10.0.4.1", "00:04:A3:00:09:01") }, new[] { Soldalix.LaneTests.Found("10.0.4.2", "00:04:A3:00:09:02") });
+            Window.Save(folder, "Group 2", new[] { Soldalix.LaneTests.Found("10.0.4.3", "00:04:A3:00:09:03") });
             Window.Run(folder, form =>
             {
                 // Away to the other group and back again: two rebuilds.
