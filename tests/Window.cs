@@ -46,10 +46,13 @@ namespace FastCmd.Tests
             var done = new ManualResetEventSlim();
             work.Add(() =>
             {
-                Environment.CurrentDirectory = folder;
-                var form = new Form1();
+                // Whatever fails, here or in the closing, fails the test and leaves the UI thread
+                // to run the next window.
+                Form1 form = null;
                 try
                 {
+                    Environment.CurrentDirectory = folder;
+                    form = new Form1();
                     form.Show();
                     WaitForDiscovery();
                     body(form);
@@ -58,15 +61,16 @@ namespace FastCmd.Tests
                     WaitForDiscovery();
                 }
                 catch (Exception e) { error = e; }
-                finally
+                try
                 {
                     answerFailure = null;
-                    form.Close();
-                    form.Dispose();
+                    form?.Close();
+                    form?.Dispose();
                     // The window's message boxes on a failed discovery go with it.
                     typeof(Lane).GetField("DiscoveryFailed", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-                    done.Set();
                 }
+                catch (Exception e) { error = error ?? e; }
+                done.Set();
             });
             // A dialog that no answer closes holds the UI thread; the test fails rather than waits.
             if (!done.Wait(TimeSpan.FromMinutes(2)))
