@@ -79,16 +79,6 @@ namespace FastCmd.Tests
                 ExceptionDispatchInfo.Capture(error).Throw();
         }
 
-        public static void Pump(int milliseconds)
-        {
-            var clock = Stopwatch.StartNew();
-            while (clock.ElapsedMilliseconds < milliseconds)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
         /// <summary>
         /// Pumps until no discovery holds port 30303. A discovery started on the UI thread (at
         /// the start, or by Find Lanes) closes its socket there, so it must not outlive its window.

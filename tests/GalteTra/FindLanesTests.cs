@@ -17,8 +17,9 @@ namespace FastCmd.Tests.GalteTra
             Lane.Lanes.Clear();
             Window.Run(Window.NewFolder(), form =>
             {
+                // The click's discovery is listening once it returns; it closes only when the window
+                // next handles its messages, after the replies.
                 form.Find<Button>("button1").PerformClick();
-                Window.Pump(300);
                 using (var lanes = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
                     for (int i = 1; i <= 9; i++)
                     {

@@ -32,8 +32,8 @@ namespace FastCmd.Tests.Soldalix
         /// </summary>
         internal static async Task Discover(string from, string reply)
         {
+            // FindLocal has bound the port and sent its "D" by the time it returns its task.
             Task find = Lane.FindLocal();
-            await Task.Delay(300);
             using (var lane = new UdpClient(new IPEndPoint(IPAddress.Parse(from), 0)))
             {
                 byte[] bytes = Encoding.ASCII.GetBytes(reply);
