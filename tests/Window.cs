@@ -58,12 +58,13 @@ namespace FastCmd.Tests
                     body(form);
                     if (answerFailure != null)
                         throw answerFailure;
-                    WaitForDiscovery();
                 }
                 catch (Exception e) { error = e; }
                 try
                 {
+                    // Also after a failed body, so its discovery never meets the next window.
                     answerFailure = null;
+                    WaitForDiscovery();
                     form?.Close();
                     form?.Dispose();
                     // The window's message boxes on a failed discovery go with it.

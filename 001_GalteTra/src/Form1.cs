@@ -69,6 +69,11 @@ namespace GalteTra
             }
         }
 
+        private void LanesNotAdded(object sender, Lane.LaneEventArgs e)
+        {
+            MessageBox.Show("Lane's could not be added");
+        }
+
         //On Form(Control) Load event add all discovered lanes and group layout
         private void Container1_Load(object sender, EventArgs e)
         {
@@ -166,7 +171,7 @@ namespace GalteTra
                     }
                     catch (Exception x)
                     {
-
+                        MessageBox.Show("The lanes of " + item + " could not be saved: " + x.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
 
@@ -542,7 +547,9 @@ namespace GalteTra
             
             laneUCContainer1.tableLayoutPanel1.ResumeLayout();
 
-            Lane.DiscoveryFailed += (s, l) => MessageBox.Show("Lane's could not be added");
+            // One handler however often the lanes are searched for
+            Lane.DiscoveryFailed -= LanesNotAdded;
+            Lane.DiscoveryFailed += LanesNotAdded;
 
             flowLayoutPanel1.SuspendLayout();
             await Lane.FindLocal();
@@ -1127,93 +1134,95 @@ namespace GalteTra
 
             if (Locked)
             {
-                PasswordForm pf = new PasswordForm();
-
-                var x = pf.ShowDialog();
-
-                if (x == DialogResult.OK || x == DialogResult.Retry)
+                using (PasswordForm pf = new PasswordForm())
                 {
-                    SecureString ss = new SecureString();
-                    pf.passwordTextBox.Text.ToList().ForEach(c => ss.AppendChar(c));
+                    var x = pf.ShowDialog();
 
-                    SecureString password = new SecureString();
-                    try
+                    if (x == DialogResult.OK || x == DialogResult.Retry)
                     {
-                        StringCipher.Decrypt(File.ReadAllText("cred.txt"), "Soldalix").ToList().ForEach(c => password.AppendChar(c));
+                        SecureString ss = new SecureString();
+                        pf.passwordTextBox.Text.ToList().ForEach(c => ss.AppendChar(c));
 
-                    }
-                    catch
-                    {
-                        MessageBox.Show("Saved password contains invalid characters, please contact your system integrator for more information", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        return;
-                    }
-                    IntPtr ptr1 = IntPtr.Zero;
-                    IntPtr ptr2 = IntPtr.Zero;
-                    try
-                    {
-                        ptr1 = Marshal.SecureStringToBSTR(ss);
-                        ptr2 = Marshal.SecureStringToBSTR(password);
-
-                        var length1 = Marshal.ReadInt32(ptr1, -4);
-                        var length2 = Marshal.ReadInt32(ptr2, -4);
-
-                        if (length1 == length2)
+                        SecureString password = new SecureString();
+                        try
                         {
-                            for (int i = 0; i < length1; i++)
+                            StringCipher.Decrypt(File.ReadAllText("cred.txt"), "Soldalix").ToList().ForEach(c => password.AppendChar(c));
+
+                        }
+                        catch
+                        {
+                            MessageBox.Show("Saved password contains invalid characters, please contact your system integrator for more information", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
+                        }
+                        IntPtr ptr1 = IntPtr.Zero;
+                        IntPtr ptr2 = IntPtr.Zero;
+                        try
+                        {
+                            ptr1 = Marshal.SecureStringToBSTR(ss);
+                            ptr2 = Marshal.SecureStringToBSTR(password);
+
+                            var length1 = Marshal.ReadInt32(ptr1, -4);
+                            var length2 = Marshal.ReadInt32(ptr2, -4);
+
+                            if (length1 == length2)
                             {
-
-                                byte b1 = Marshal.ReadByte((IntPtr)ptr1, i);
-                                byte b2 = Marshal.ReadByte((IntPtr)ptr2, i);
-
-                                if (b1 != b2)
+                                for (int i = 0; i < length1; i++)
                                 {
 
-                                    MessageBox.Show("Please enter a valid password before proceeding");
+                                    byte b1 = Marshal.ReadByte((IntPtr)ptr1, i);
+                                    byte b2 = Marshal.ReadByte((IntPtr)ptr2, i);
+
+                                    if (b1 != b2)
+                                    {
+
+                                        MessageBox.Show("Please enter a valid password before proceeding");
+
+                                        return;
+
+                                    }
+
+
+                                }
+
+                                if(pf.DialogResult == DialogResult.Retry)
+                                {
+                                    using (PasswordForm pf1 = new PasswordForm())
+                                    {
+                                        pf1.button2.Visible = false;
+                                
+                                        if(pf1.ShowDialog() == DialogResult.OK)
+                                        {
+                                            try
+                                            {
+                                                File.WriteAllText("cred.txt", StringCipher.Encrypt(pf1.passwordTextBox.Text, "Soldalix"));
+                                            }
+                                            catch
+                                            {
+                                                MessageBox.Show("Password contains invalid characters, please try again", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                            }
+                                        }
+                                    }
 
                                     return;
-
                                 }
-
+                                Locked = !Locked;
 
                             }
-
-                            if(pf.DialogResult == DialogResult.Retry)
+                            else
                             {
-                                PasswordForm pf1 = new PasswordForm();
-
-                                pf1.button2.Visible = false;
-                                
-                                if(pf1.ShowDialog() == DialogResult.OK)
-                                {
-                                    try
-                                    {
-                                        File.WriteAllText("cred.txt", StringCipher.Encrypt(pf1.passwordTextBox.Text, "Soldalix"));
-                                    }
-                                    catch
-                                    {
-                                        MessageBox.Show("Password contains invalid characters, please try again", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    }
-                                }
-
-                                return;
+                                MessageBox.Show("Please enter a valid password before proceeding");
                             }
-                            Locked = !Locked;
-
                         }
-                        else
+                        finally
                         {
-                            MessageBox.Show("Please enter a valid password before proceeding");
-                        }
-                    }
-                    finally
-                    {
-                        if (ptr2 != IntPtr.Zero)
-                        {
-                            Marshal.ZeroFreeBSTR(ptr2);
-                        }
-                        if (ptr1 != IntPtr.Zero)
-                        {
-                            Marshal.ZeroFreeBSTR(ptr1);
+                            if (ptr2 != IntPtr.Zero)
+                            {
+                                Marshal.ZeroFreeBSTR(ptr2);
+                            }
+                            if (ptr1 != IntPtr.Zero)
+                            {
+                                Marshal.ZeroFreeBSTR(ptr1);
+                            }
                         }
                     }
                 }

@@ -198,7 +198,7 @@ namespace GalteTra
                         // force update since we used (changed barrier) in middle and not the last (click event)
                         this[index].leftHandPictureBox.Image = this[index].GetLeftImage();
                         this[index].rightHandPictureBox.Image = this[index].GetRightImage();
-                        this[index + 1].leftHandPictureBox.Image = this[index].GetLeftImage();
+                        this[index + 1].leftHandPictureBox.Image = this[index + 1].GetLeftImage();
                         this[index + 1].rightHandPictureBox.Image = this[index + 1].GetRightImage();
 
                         this[index].rightHandPictureBox.Click += new EventHandler(this[index].OnClick);
@@ -285,15 +285,15 @@ namespace GalteTra
             var ator = this.GetEnumerator();
             bool cond = true;
 
-            // Step through list
-            if (ator.MoveNext())
+            // Step through list: each pass rewires a lane and the boundary to the lane after it
+            for (bool peek = ator.MoveNext(); peek; )
             {
                 var lset = ator.Current;
 
                 // peek tells whether a lane follows. The first lane's far pedestal is cast as an
                 // InterLane barrier only when a lane follows; otherwise it is treated as a plain
                 // Pedestal.
-                bool peek = ator.MoveNext();
+                peek = ator.MoveNext();
                 
                 // cond is true only on the first pass, when the outer end of the first lane is
                 // unhooked and rewired.
@@ -395,6 +395,7 @@ namespace GalteTra
             get { return backColor; }
             set
             {
+                backColor = value;
                 ForEach(uc => uc.BackColor = value);
             }
         }

@@ -64,6 +64,8 @@ namespace GalteTra
 
             public new void AddRange(IEnumerable<LaneSetUC> items)
             {
+                // Enumerated once, so the list and the grid hold the same controls.
+                items = items.ToList();
                 base.AddRange(items);
                 Holder.AddRange(items);
             }

@@ -173,7 +173,8 @@ namespace Soldalix
         {
             try
             {
-                this.Udp.Close();
+                // No client is made when Init returned -1.
+                this.Udp?.Close();
                 if (this.somethingdodgy)
                     this.UserIPDifferntToDiscoveredSoldalixIP?.Invoke(this, new EventArgs());
             }

@@ -1,5 +1,7 @@
 using System.Linq;
 using System.Windows.Forms;
+using GalteTra;
+using Soldalix.Groups;
 using Xunit;
 
 namespace FastCmd.Tests.GalteTra
@@ -22,6 +24,19 @@ namespace FastCmd.Tests.GalteTra
                 int[] widths = form.Grid().tableLayoutPanel1.GetColumnWidths();
                 Assert.Equal(4, widths.Length);
                 Assert.True(widths.Max() - widths.Min() <= 4, string.Join(", ", widths));
+            });
+        }
+
+        [Fact]
+        public void SetsAddedTogetherAreTheOnesShownInTheirColumns()
+        {
+            Window.Run(Window.NewFolder(), form =>
+            {
+                LaneSetUCContainer grid = form.Grid();
+                grid.Items.AddRange(new[] { "10.0.4.4", "10.0.4.5" }.Select((ip, i) => new LaneSetUC(new LaneSet(Soldalix.LaneTests.Found(ip, "00:04:A3:00:09:0" + (4 + i))))));
+
+                Assert.Equal(2, grid.Items.Count);
+                Assert.All(grid.Items, set => Assert.Equal(2 * grid.Items.IndexOf(set[0]), grid.tableLayoutPanel1.GetColumn(set[0].laneNameLabel)));
             });
         }
     }

@@ -59,7 +59,14 @@ namespace FastCmd.Tests.Soldalix
         public async Task ABusyPortFailsTheDiscovery()
         {
             using (new UdpClient(new IPEndPoint(IPAddress.Loopback, 30303)))
+            {
                 await Lane.FindLocal();
+
+                // A discovery that could not start is still closed without fault.
+                var udp = new UDP();
+                Assert.Equal(-1, udp.Init());
+                udp.Dispose();
+            }
 
             Assert.Equal(Lane.LaneEventType.Busy, failure);
         }
