@@ -10,7 +10,7 @@ namespace FastCmd.Tests.GalteTra
     {
         private static Lane Lane(int i, string product = "15")
         {
-            return Soldalix.LaneTests.Found("10.0.2." + i, "00:04:A3:00:06:0" + i, product);
+            return Soldalix.LaneTests.Found("127.0.2." + i, "00:04:A3:00:06:0" + i, product);
         }
 
         private static LaneUC Tile(Form1 form, int set, int lane)

@@ -12,8 +12,8 @@ namespace FastCmd.Tests.GalteTra
         public void EachLaneKeepsAnEvenShareOfTheWidthWhenTheGridIsRebuilt()
         {
             string folder = Window.NewFolder();
-            Window.Save(folder, "Group 1", new[] { Soldalix.LaneTests.Found("10.0.4.1", "00:04:A3:00:09:01") }, new[] { Soldalix.LaneTests.Found("10.0.4.2", "00:04:A3:00:09:02") });
-            Window.Save(folder, "Group 2", new[] { Soldalix.LaneTests.Found("10.0.4.3", "00:04:A3:00:09:03") });
+            Window.Save(folder, "Group 1", new[] { Soldalix.LaneTests.Found("127.0.4.1", "00:04:A3:00:09:01") }, new[] { Soldalix.LaneTests.Found("127.0.4.2", "00:04:A3:00:09:02") });
+            Window.Save(folder, "Group 2", new[] { Soldalix.LaneTests.Found("127.0.4.3", "00:04:A3:00:09:03") });
             Window.Run(folder, form =>
             {
                 // Away to the other group and back again: two rebuilds.
@@ -33,7 +33,7 @@ namespace FastCmd.Tests.GalteTra
             Window.Run(Window.NewFolder(), form =>
             {
                 LaneSetUCContainer grid = form.Grid();
-                grid.Items.AddRange(new[] { "10.0.4.4", "10.0.4.5" }.Select((ip, i) => new LaneSetUC(new LaneSet(Soldalix.LaneTests.Found(ip, "00:04:A3:00:09:0" + (4 + i))))));
+                grid.Items.AddRange(new[] { "127.0.4.4", "127.0.4.5" }.Select((ip, i) => new LaneSetUC(new LaneSet(Soldalix.LaneTests.Found(ip, "00:04:A3:00:09:0" + (4 + i))))));
 
                 Assert.Equal(2, grid.Items.Count);
                 Assert.All(grid.Items, set => Assert.Equal(2 * grid.Items.IndexOf(set[0]), grid.tableLayoutPanel1.GetColumn(set[0].laneNameLabel)));

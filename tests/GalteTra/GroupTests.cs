@@ -12,7 +12,7 @@ namespace FastCmd.Tests.GalteTra
         public void GroupsAreAddedSwitchedAndDeleted()
         {
             string folder = Window.NewFolder();
-            Window.Save(folder, "Group 1", new[] { Soldalix.LaneTests.Found("10.0.1.1", "00:04:A3:00:05:01") });
+            Window.Save(folder, "Group 1", new[] { Soldalix.LaneTests.Found("127.0.1.1", "00:04:A3:00:05:01") });
             Window.Run(folder, form =>
             {
                 ToolStripMenuItem group = form.Item("group_TSMI");
@@ -30,7 +30,7 @@ namespace FastCmd.Tests.GalteTra
                 foreach (string raise in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" })
                     typeof(ToolStripDropDown).GetMethod(raise, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(group.DropDown, new object[] { point });
                 Window.WaitFor(() => group.Text == "Group 1");
-                Assert.Equal("10.0.1.1", form.Grid().Items.Single().Single().Lane.IP);
+                Assert.Equal("127.0.1.1", form.Grid().Items.Single().Single().Lane.IP);
 
                 form.Find<Button>("button4").PerformClick();
                 Assert.Equal("Group 2", group.Text);

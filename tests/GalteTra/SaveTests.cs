@@ -14,8 +14,8 @@ namespace FastCmd.Tests.GalteTra
             using (var web = new LaneWeb())
             {
                 string folder = Window.NewFolder();
-                Window.Save(folder, "Group 1", new[] { Soldalix.LaneTests.Found(web.IP, "00:04:A3:00:08:01") }, new[] { Soldalix.LaneTests.Found("10.0.3.2", "00:04:A3:00:08:02") });
-                Window.Save(folder, "Group 2", new[] { Soldalix.LaneTests.Found("10.0.3.3", "00:04:A3:00:08:03") });
+                Window.Save(folder, "Group 1", new[] { Soldalix.LaneTests.Found(web.IP, "00:04:A3:00:08:01") }, new[] { Soldalix.LaneTests.Found("127.0.3.2", "00:04:A3:00:08:02") });
+                Window.Save(folder, "Group 2", new[] { Soldalix.LaneTests.Found("127.0.3.3", "00:04:A3:00:08:03") });
                 Window.Run(folder, form =>
                 {
                     form.SelectedGroup = "Group 1";
@@ -36,10 +36,10 @@ namespace FastCmd.Tests.GalteTra
                     Assert.True(form.Locked);
                     Assert.Equal(new[] { "Add Group", "Group 1", "Group 2" }, form.Item("group_TSMI").DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).OrderBy(t => t));
                     form.SelectedGroup = "Group 2";
-                    Assert.Equal("10.0.3.3", form.Grid().Items.Single().Single().Lane.IP);
+                    Assert.Equal("127.0.3.3", form.Grid().Items.Single().Single().Lane.IP);
                     form.SelectedGroup = "Group 1";
                     LaneSetUC set = form.Grid().Items.Single();
-                    Assert.Equal(new[] { web.IP, "10.0.3.2" }, set.Select(uc => uc.Lane.IP));
+                    Assert.Equal(new[] { web.IP, "127.0.3.2" }, set.Select(uc => uc.Lane.IP));
                     Assert.All(set, uc => Assert.True(uc.Lane.Reversed));
                     Assert.Same(set[0].Lane.Rx, set[1].Lane.Tx);
                     Assert.Equal("operator", set[0].Lane.User);

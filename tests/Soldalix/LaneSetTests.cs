@@ -10,7 +10,7 @@ namespace FastCmd.Tests.Soldalix
     {
         private static Lane[] Lanes(int count, string product = "15")
         {
-            return Enumerable.Range(1, count).Select(i => LaneTests.Found("10.0.0." + i, "00:04:A3:00:03:0" + i, product)).ToArray();
+            return Enumerable.Range(1, count).Select(i => LaneTests.Found("127.0.0." + i, "00:04:A3:00:03:0" + i, product)).ToArray();
         }
 
         /// <summary>
@@ -43,11 +43,11 @@ namespace FastCmd.Tests.Soldalix
             var set = new LaneSet(gg300);
             AssertJoined(set);
 
-            Assert.Throws<ArgumentException>(() => set.Add(LaneTests.Found("10.0.0.9", "00:04:A3:00:03:09", "C0")));
-            Lane reversed = LaneTests.Found("10.0.0.8", "00:04:A3:00:03:08");
+            Assert.Throws<ArgumentException>(() => set.Add(LaneTests.Found("127.0.0.9", "00:04:A3:00:03:09", "C0")));
+            Lane reversed = LaneTests.Found("127.0.0.8", "00:04:A3:00:03:08");
             reversed.Reversed = true;
             Assert.Throws<ArgumentException>(() => set.Add(reversed));
-            set.Add(LaneTests.Found("10.0.0.7", "00:04:A3:00:03:07", "16"));
+            set.Add(LaneTests.Found("127.0.0.7", "00:04:A3:00:03:07", "16"));
             Assert.Equal(3, set.Count);
             AssertJoined(set);
         }
