@@ -83,18 +83,19 @@ namespace FastCmd.Tests
         /// <summary>
         /// Pumps until no discovery holds port 30303. A discovery started on the UI thread (at
         /// the start, or by Find Lanes) closes its socket there, so it must not outlive its window.
+        /// On a slow CI machine that close was once seen to take over ten seconds.
         /// </summary>
         public static void WaitForDiscovery()
         {
-            WaitFor(() => !IPGlobalProperties.GetIPGlobalProperties().GetActiveUdpListeners().Any(p => p.Port == 30303));
+            WaitFor(() => !IPGlobalProperties.GetIPGlobalProperties().GetActiveUdpListeners().Any(p => p.Port == 30303), 30000);
         }
 
-        public static void WaitFor(Func<bool> condition)
+        public static void WaitFor(Func<bool> condition, int milliseconds = 10000)
         {
             var clock = Stopwatch.StartNew();
             while (!condition())
             {
-                Assert.True(clock.ElapsedMilliseconds < 10000, "timed out");
+                Assert.True(clock.ElapsedMilliseconds < milliseconds, "timed out");
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
