@@ -123,14 +123,14 @@ namespace GalteTra
             this.toolStripMenuItem2.Name = "toolStripMenuItem2";
             this.toolStripMenuItem2.Size = new System.Drawing.Size(133, 22);
             this.toolStripMenuItem2.Text = "About";
-            this.toolStripMenuItem2.Click += new System.EventHandler(this.toolStripMenuItem2_Click_1);
+            this.toolStripMenuItem2.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
             // 
             // agreementToolStripMenuItem
             // 
             this.agreementToolStripMenuItem.Name = "agreementToolStripMenuItem";
             this.agreementToolStripMenuItem.Size = new System.Drawing.Size(133, 22);
             this.agreementToolStripMenuItem.Text = "Agreement";
-            this.agreementToolStripMenuItem.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+            this.agreementToolStripMenuItem.Click += new System.EventHandler(this.agreementToolStripMenuItem_Click);
             // 
             // group_TSMI
             // 
@@ -353,7 +353,7 @@ namespace GalteTra
             this.button2.TabIndex = 3;
             this.toolTip1.SetToolTip(this.button2, "Dock the search panel");
             this.button2.UseVisualStyleBackColor = false;
-            this.button2.Click += new System.EventHandler(this.pictureBox14_Click);
+            this.button2.Click += new System.EventHandler(this.button2_Click);
             // 
             // panel5
             // 

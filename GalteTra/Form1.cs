@@ -44,7 +44,7 @@ namespace GalteTra
 
             merge_TSMI.Click += mergeFunction;
 
-            var xml = new Soldalix.Xml(AddedLanes);
+            new Soldalix.Xml(AddedLanes);
 
             //discovery failure event handler
             Lane.DiscoveryFailed += Lane_DiscoveryFailed;
@@ -274,7 +274,7 @@ namespace GalteTra
 
 
         //lane click update function
-        private void ucOnClickedFunction1(LaneSetUC ls, LaneUC uc)
+        private void LaneClicked(LaneSetUC ls, LaneUC uc)
         {
             if (EditMode)
             {
@@ -376,7 +376,7 @@ namespace GalteTra
             //Adding click event for a bunch of buttons
             ls.ForEach(uc =>
             {
-                ucClick_Events[uc] = (sender, e) => ucOnClickedFunction1(ls, uc);
+                ucClick_Events[uc] = (sender, e) => LaneClicked(ls, uc);
 
                 uc.Click += ucClick_Events[uc];
 
@@ -450,7 +450,7 @@ namespace GalteTra
             ls2.ForEach(uc =>
             {
                 uc.Click -= ucClick_Events[uc];
-                ucClick_Events[uc] = (sender, e) => ucOnClickedFunction1(ls1, uc);
+                ucClick_Events[uc] = (sender, e) => LaneClicked(ls1, uc);
 
                 uc.Click += ucClick_Events[uc];
 
@@ -475,18 +475,17 @@ namespace GalteTra
 
         public void Split(LaneSetUC ls1, LaneUC uc)
         {
-            var index = this.laneUCContainer1.Items.IndexOf(ls1);
-            var index1 = ls1.IndexOf(uc);
+            var setIndex = this.laneUCContainer1.Items.IndexOf(ls1);
+            var laneIndex = ls1.IndexOf(uc);
 
             ls1.Remove(uc);
             uc.Click -= ucClick_Events[uc];
 
-            LaneSet ls2Ls = new LaneSet();
-            LaneSetUC ls2 = new LaneSetUC(ls2Ls);
+            LaneSetUC ls2 = new LaneSetUC(new LaneSet());
             ls2.Add(uc);
-            this.laneUCContainer1.Items.Insert(index + (index1 == 0 ? 0 : 1), ls2);
+            this.laneUCContainer1.Items.Insert(setIndex + (laneIndex == 0 ? 0 : 1), ls2);
 
-            ucClick_Events[uc] = (sender, e) => ucOnClickedFunction1(ls2, uc);
+            ucClick_Events[uc] = (sender, e) => LaneClicked(ls2, uc);
 
             SelectedSet[0] = ls1;
             SelectedSet[1] = ls2;
@@ -527,7 +526,7 @@ namespace GalteTra
         }
 
         //UI Options
-        private void pictureBox14_Click(object sender, EventArgs e)
+        private void button2_Click(object sender, EventArgs e)
         {
             EditMode = false;
             flowLayoutPanel1.Controls.Clear();
@@ -618,7 +617,7 @@ namespace GalteTra
                     }
                     else
                     {
-                        MergeFunctionIsNull();
+                        DisableMerge();
                     }
 
                 }
@@ -644,7 +643,7 @@ namespace GalteTra
                             }
                             else
                             {
-                                MergeFunctionIsNull();
+                                DisableMerge();
                             }
 
                         }
@@ -666,18 +665,18 @@ namespace GalteTra
                             }
                             else
                             {
-                                MergeFunctionIsNull();
+                                DisableMerge();
                             }
 
                         }
                         else
                         {
-                            MergeFunctionIsNull();
+                            DisableMerge();
                         }
                     }
                     else
                     {
-                        MergeFunctionIsNull();
+                        DisableMerge();
                     }
 
                 }
@@ -685,12 +684,12 @@ namespace GalteTra
             }
             else
             {
-                MergeFunctionIsNull();
+                DisableMerge();
             }
 
         }
 
-        private void MergeFunctionIsNull()
+        private void DisableMerge()
         {
             merge_TSMI.Click -= mergeFunction;
             mergeFunction = (s, m) =>
@@ -857,7 +856,7 @@ namespace GalteTra
             ToolStripMenuItem[] items = new ToolStripMenuItem[group_TSMI.DropDownItems.Count];
 
             group_TSMI.DropDownItems.CopyTo(items, 0);
-            Array.Sort(items, Sortx);
+            Array.Sort(items, CompareGroupItems);
 
             group_TSMI.DropDownItems.Clear();
             group_TSMI.DropDownItems.AddRange(items);
@@ -866,7 +865,7 @@ namespace GalteTra
 
         }
 
-        private int Sortx(ToolStripItem tsiA, ToolStripItem tsiB)
+        private int CompareGroupItems(ToolStripItem tsiA, ToolStripItem tsiB)
         {
             //If it's the non group button return 1
 
@@ -991,7 +990,7 @@ namespace GalteTra
                 using (LaneInfo lanInf = new LaneInfo(SelectedLane.Lane.Name, SelectedLane.Lane.IP, SelectedLane.Lane.User))
                 {
 
-                    var res = lanInf.ShowDialog();
+                    lanInf.ShowDialog();
 
                     SelectedLane.Lane.User = lanInf.user;
 
@@ -1007,7 +1006,7 @@ namespace GalteTra
                 {
                     using (LaneInfo lanInf = new LaneInfo(SelectedSet[0][0].Lane.Name, SelectedSet[0][0].Lane.IP, SelectedSet[0][0].Lane.User))
                     {
-                        var res = lanInf.ShowDialog();
+                        lanInf.ShowDialog();
 
                         SelectedSet[0][0].Lane.User = lanInf.user;
 
@@ -1075,7 +1074,7 @@ namespace GalteTra
                         File.Delete("Soldalix/" + str + ".txt");
                     }
                 }
-                catch(Exception xx)
+                catch(Exception)
                 {
 
                 }
@@ -1136,12 +1135,12 @@ namespace GalteTra
             {
                 using (PasswordForm pf = new PasswordForm())
                 {
-                    var x = pf.ShowDialog();
+                    var result = pf.ShowDialog();
 
-                    if (x == DialogResult.OK || x == DialogResult.Retry)
+                    if (result == DialogResult.OK || result == DialogResult.Retry)
                     {
-                        SecureString ss = new SecureString();
-                        pf.passwordTextBox.Text.ToList().ForEach(c => ss.AppendChar(c));
+                        SecureString typed = new SecureString();
+                        pf.passwordTextBox.Text.ToList().ForEach(c => typed.AppendChar(c));
 
                         SecureString password = new SecureString();
                         try
@@ -1158,7 +1157,7 @@ namespace GalteTra
                         IntPtr ptr2 = IntPtr.Zero;
                         try
                         {
-                            ptr1 = Marshal.SecureStringToBSTR(ss);
+                            ptr1 = Marshal.SecureStringToBSTR(typed);
                             ptr2 = Marshal.SecureStringToBSTR(password);
 
                             var length1 = Marshal.ReadInt32(ptr1, -4);
@@ -1169,8 +1168,8 @@ namespace GalteTra
                                 for (int i = 0; i < length1; i++)
                                 {
 
-                                    byte b1 = Marshal.ReadByte((IntPtr)ptr1, i);
-                                    byte b2 = Marshal.ReadByte((IntPtr)ptr2, i);
+                                    byte b1 = Marshal.ReadByte(ptr1, i);
+                                    byte b2 = Marshal.ReadByte(ptr2, i);
 
                                     if (b1 != b2)
                                     {
@@ -1394,8 +1393,8 @@ namespace GalteTra
                         {
                             //Saving current group before changing selected group
 
-                            var panels = group_TSMI.DropDownItems.Find(group_TSMI.Text, true);
-                            panels[0].Visible = true;
+                            var previousGroupItems = group_TSMI.DropDownItems.Find(group_TSMI.Text, true);
+                            previousGroupItems[0].Visible = true;
 
                             Groups[selectedGroup] = this.laneUCContainer1.Items.Select(L => L.LaneSet);
 
@@ -1406,8 +1405,8 @@ namespace GalteTra
                         group_TSMI.Text = value;
                         group_TSMI.ToolTipText = "Select group";
 
-                        var panels1 = group_TSMI.DropDownItems.Find(value, true);
-                        panels1[0].Visible = false;
+                        var groupItems = group_TSMI.DropDownItems.Find(value, true);
+                        groupItems[0].Visible = false;
 
                         this.laneUCContainer1.Items = new LaneSetUCContainer.LaneSetUCCollection(laneUCContainer1);
 
@@ -1422,7 +1421,7 @@ namespace GalteTra
                         ToolStripMenuItem[] items = new ToolStripMenuItem[group_TSMI.DropDownItems.Count];
 
                         group_TSMI.DropDownItems.CopyTo(items, 0);
-                        Array.Sort(items, Sortx);
+                        Array.Sort(items, CompareGroupItems);
 
                         group_TSMI.DropDownItems.Clear();
                         group_TSMI.DropDownItems.AddRange(items);
@@ -1457,13 +1456,13 @@ namespace GalteTra
 
         }
 
-        private void toolStripMenuItem2_Click(object sender, EventArgs e)
+        private void agreementToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ViewAgreementForm frm = new ViewAgreementForm();
             frm.ShowDialog();
         }
 
-        private void toolStripMenuItem2_Click_1(object sender, EventArgs e)
+        private void toolStripMenuItem2_Click(object sender, EventArgs e)
         {
             AboutForm frm = new AboutForm();
             frm.ShowDialog();
