@@ -142,7 +142,7 @@ namespace GalteTra
         /// afterwards. An empty list throws, and a single lane needs no rewiring, so nothing
         /// happens.
         /// </summary>
-        void MyRemove(int index)
+        void RewireBeforeRemove(int index)
         {
             if (Count == 0)
                 throw new IndexOutOfRangeException();
@@ -228,8 +228,8 @@ namespace GalteTra
         }
 
         /// <summary>
-        /// The index is read before anything is removed, because MyRemove and base.Remove both
-        /// depend on the item still being in the list.
+        /// The index is read before anything is removed, because RewireBeforeRemove and base.Remove
+        /// both depend on the item still being in the list.
         /// </summary>
         public new bool Remove(LaneUC item)
         {
@@ -242,7 +242,7 @@ namespace GalteTra
                 rval = true;
                 // This runs before base.Remove, so this[index] is still the control being removed
                 // while handlers are moved off it.
-                MyRemove(index);
+                RewireBeforeRemove(index);
 
                 // This also requires updating the event handlers
                 // index must be determined before Lane list is updated.
@@ -260,7 +260,7 @@ namespace GalteTra
         {
             LaneSet.RemoveAt(index);
 
-            MyRemove(index);
+            RewireBeforeRemove(index);
 
             base.RemoveAt(index);
         }
@@ -282,60 +282,60 @@ namespace GalteTra
         {
             LaneSet.ReverseLanes();
 
-            var ator = this.GetEnumerator();
-            bool cond = true;
+            var enumerator = this.GetEnumerator();
+            bool firstPass = true;
 
             // Step through list: each pass rewires a lane and the boundary to the lane after it
-            for (bool peek = ator.MoveNext(); peek; )
+            for (bool peek = enumerator.MoveNext(); peek; )
             {
-                var lset = ator.Current;
+                var uc = enumerator.Current;
 
                 // peek tells whether a lane follows. The first lane's far pedestal is cast as an
                 // InterLane barrier only when a lane follows; otherwise it is treated as a plain
                 // Pedestal.
-                peek = ator.MoveNext();
+                peek = enumerator.MoveNext();
                 
-                // cond is true only on the first pass, when the outer end of the first lane is
-                // unhooked and rewired.
-                if (cond)
+                // firstPass is true only on the first pass, when the outer end of the first lane
+                // is unhooked and rewired.
+                if (firstPass)
                 {
                     // unhook first
-                    if (lset.Lane.Reversed)
+                    if (uc.Lane.Reversed)
                     {
-                        ((Soldalix.Pedestal)lset.Lane.Tx).Barrier.PositionChanged -= lset.SetRightImage;
+                        ((Soldalix.Pedestal)uc.Lane.Tx).Barrier.PositionChanged -= uc.SetRightImage;
 
                         // Must keep open since lane was reveresed from left to right.
-                        ((Soldalix.Pedestal)lset.Lane.Tx).Barrier.PositionChanged += new EventHandler(lset.SetLeftImage);
+                        ((Soldalix.Pedestal)uc.Lane.Tx).Barrier.PositionChanged += new EventHandler(uc.SetLeftImage);
 
                         // The lane events change from Left to Right on Barrier, which is denoted by type in the Rx Pedestal
                         if (peek)
                         {
-                            ((Soldalix.InterLane)lset.Lane.Rx).Rx_Barrier.PositionChanged -= lset.SetLeftImage;
-                            ((Soldalix.InterLane)lset.Lane.Rx).Rx_Barrier.PositionChanged += new EventHandler(lset.SetRightImage);
+                            ((Soldalix.InterLane)uc.Lane.Rx).Rx_Barrier.PositionChanged -= uc.SetLeftImage;
+                            ((Soldalix.InterLane)uc.Lane.Rx).Rx_Barrier.PositionChanged += new EventHandler(uc.SetRightImage);
                         }
                         else
                         {
-                            ((Soldalix.Pedestal)lset.Lane.Rx).Barrier.PositionChanged -= lset.SetLeftImage;
-                            ((Soldalix.Pedestal)lset.Lane.Rx).Barrier.PositionChanged += new EventHandler(lset.SetRightImage);
+                            ((Soldalix.Pedestal)uc.Lane.Rx).Barrier.PositionChanged -= uc.SetLeftImage;
+                            ((Soldalix.Pedestal)uc.Lane.Rx).Barrier.PositionChanged += new EventHandler(uc.SetRightImage);
                         }
                     }
                     else
                     {
-                        ((Soldalix.Pedestal)lset.Lane.Rx).Barrier.PositionChanged -= lset.SetRightImage;
+                        ((Soldalix.Pedestal)uc.Lane.Rx).Barrier.PositionChanged -= uc.SetRightImage;
 
                         // Must keep open
-                        ((Soldalix.Pedestal)lset.Lane.Rx).Barrier.PositionChanged += new EventHandler(lset.SetLeftImage);
+                        ((Soldalix.Pedestal)uc.Lane.Rx).Barrier.PositionChanged += new EventHandler(uc.SetLeftImage);
 
                         // The lane events change from Left to Right on Barrier.
                         if (peek)
                         {
-                            ((Soldalix.InterLane)lset.Lane.Tx).Tx_Barrier.PositionChanged -= lset.SetLeftImage;
-                            ((Soldalix.InterLane)lset.Lane.Tx).Tx_Barrier.PositionChanged += new EventHandler(lset.SetRightImage);
+                            ((Soldalix.InterLane)uc.Lane.Tx).Tx_Barrier.PositionChanged -= uc.SetLeftImage;
+                            ((Soldalix.InterLane)uc.Lane.Tx).Tx_Barrier.PositionChanged += new EventHandler(uc.SetRightImage);
                         }
                         else
                         {
-                            ((Soldalix.Pedestal)lset.Lane.Tx).Barrier.PositionChanged -= lset.SetLeftImage;
-                            ((Soldalix.Pedestal)lset.Lane.Tx).Barrier.PositionChanged += new EventHandler(lset.SetRightImage);
+                            ((Soldalix.Pedestal)uc.Lane.Tx).Barrier.PositionChanged -= uc.SetLeftImage;
+                            ((Soldalix.Pedestal)uc.Lane.Tx).Barrier.PositionChanged += new EventHandler(uc.SetRightImage);
                         }
                     }
                 }
@@ -344,53 +344,53 @@ namespace GalteTra
                 if (peek)
                 {
                     // Unhook reverse
-                    if (lset.Lane.Reversed)
+                    if (uc.Lane.Reversed)
                     {
-                        ((Soldalix.InterLane)ator.Current.Lane.Tx).Tx_Barrier.PositionChanged -= ator.Current.SetRightImage;
-                        ((Soldalix.InterLane)ator.Current.Lane.Tx).Tx_Barrier.PositionChanged += new EventHandler(lset.SetRightImage);
+                        ((Soldalix.InterLane)enumerator.Current.Lane.Tx).Tx_Barrier.PositionChanged -= enumerator.Current.SetRightImage;
+                        ((Soldalix.InterLane)enumerator.Current.Lane.Tx).Tx_Barrier.PositionChanged += new EventHandler(uc.SetRightImage);
 
 
                         // Note: Rx ped could be intermediate or down, because top bottom conveyor is not mandatory
-                        if (ator.Current.Lane.Rx.Type == Soldalix.PedestalType.Ix)
+                        if (enumerator.Current.Lane.Rx.Type == Soldalix.PedestalType.Ix)
                         {
-                            ((Soldalix.InterLane)ator.Current.Lane.Rx).Rx_Barrier.PositionChanged -= lset.SetRightImage;
-                            ((Soldalix.InterLane)ator.Current.Lane.Rx).Rx_Barrier.PositionChanged += new EventHandler(ator.Current.SetRightImage);
+                            ((Soldalix.InterLane)enumerator.Current.Lane.Rx).Rx_Barrier.PositionChanged -= uc.SetRightImage;
+                            ((Soldalix.InterLane)enumerator.Current.Lane.Rx).Rx_Barrier.PositionChanged += new EventHandler(enumerator.Current.SetRightImage);
                         }
                         else
                         {
-                            ((Soldalix.Pedestal)ator.Current.Lane.Rx).Barrier.PositionChanged -= lset.SetRightImage;
-                            ((Soldalix.Pedestal)ator.Current.Lane.Rx).Barrier.PositionChanged += new EventHandler(ator.Current.SetRightImage);
+                            ((Soldalix.Pedestal)enumerator.Current.Lane.Rx).Barrier.PositionChanged -= uc.SetRightImage;
+                            ((Soldalix.Pedestal)enumerator.Current.Lane.Rx).Barrier.PositionChanged += new EventHandler(enumerator.Current.SetRightImage);
                         }
                     }
                     else
                     {
-                        ((Soldalix.InterLane)ator.Current.Lane.Rx).Rx_Barrier.PositionChanged -= ator.Current.SetRightImage;
-                        ((Soldalix.InterLane)ator.Current.Lane.Rx).Rx_Barrier.PositionChanged += new EventHandler(lset.SetRightImage);
+                        ((Soldalix.InterLane)enumerator.Current.Lane.Rx).Rx_Barrier.PositionChanged -= enumerator.Current.SetRightImage;
+                        ((Soldalix.InterLane)enumerator.Current.Lane.Rx).Rx_Barrier.PositionChanged += new EventHandler(uc.SetRightImage);
 
                         // Note: Tx ped could be intermediate or down, because top bottom conveyor is not mandatory
-                        if (ator.Current.Lane.Tx.Type == Soldalix.PedestalType.Ix)
+                        if (enumerator.Current.Lane.Tx.Type == Soldalix.PedestalType.Ix)
                         {
-                            ((Soldalix.InterLane)ator.Current.Lane.Tx).Tx_Barrier.PositionChanged -= lset.SetRightImage;
-                            ((Soldalix.InterLane)ator.Current.Lane.Tx).Tx_Barrier.PositionChanged += new EventHandler(ator.Current.SetRightImage);
+                            ((Soldalix.InterLane)enumerator.Current.Lane.Tx).Tx_Barrier.PositionChanged -= uc.SetRightImage;
+                            ((Soldalix.InterLane)enumerator.Current.Lane.Tx).Tx_Barrier.PositionChanged += new EventHandler(enumerator.Current.SetRightImage);
                         }
                         else
                         {
-                            ((Soldalix.Pedestal)ator.Current.Lane.Tx).Barrier.PositionChanged -= lset.SetRightImage;
-                            ((Soldalix.Pedestal)ator.Current.Lane.Tx).Barrier.PositionChanged += new EventHandler(ator.Current.SetRightImage);
+                            ((Soldalix.Pedestal)enumerator.Current.Lane.Tx).Barrier.PositionChanged -= uc.SetRightImage;
+                            ((Soldalix.Pedestal)enumerator.Current.Lane.Tx).Barrier.PositionChanged += new EventHandler(enumerator.Current.SetRightImage);
                         }
                     }   
 
                 }
 
                 // After the first lane, the outer-end rewiring is not repeated.
-                cond = false;
+                firstPass = false;
             }
         }
 
         /// <summary>
-        /// This hides List's lack of a BackColor and applies the colour to every lane control.
+        /// Applies the colour to every lane control.
         /// </summary>
-        public new Color BackColor
+        public Color BackColor
         {
             get { return backColor; }
             set

@@ -218,7 +218,7 @@ namespace GalteTra
         /// <summary>
         /// Rebuilds the whole grid from Items.
         /// </summary>
-        public void Invalidate()
+        public new void Invalidate()
         {
             SuspendLayout();
             Clear();

@@ -130,7 +130,6 @@ namespace GalteTra
             }
             set
             {
-                Color c;
                 if ((Lane.Reversed ? Lane.Rx.Type : Lane.Tx.Type) != PedestalType.Ix || value == Color.FromArgb(245, 245, 250))
                 {
                     this.rightHandPictureBox.BackColor = value;
@@ -140,7 +139,7 @@ namespace GalteTra
                     this.rightHandPictureBox.BackColor = Color.FromArgb(245, 245, 250);
                 }
 
-                this.upperButtonControl.BackColor = this.lowerButtonControl.BackColor = this.leftHandPictureBox.BackColor = this.laneNameLabel.BackColor = this.backColor = c = value;
+                this.upperButtonControl.BackColor = this.lowerButtonControl.BackColor = this.leftHandPictureBox.BackColor = this.laneNameLabel.BackColor = this.backColor = value;
 
             }
         }
@@ -542,7 +541,7 @@ namespace GalteTra
                         (Lane.Reversed ? ((InterLane)Lane.Rx).Tx_Barrier : ((InterLane)Lane.Tx).Rx_Barrier).Position)];
                 else
                     return Ix_images
-                        [(ProductName)Lane.ProductType.AsIntID()]
+                        [Lane.ProductType]
                         [GetInterlaneImageIndex((Lane.Reversed ? ((InterLane)Lane.Rx).Rx_Barrier : ((InterLane)Lane.Tx).Tx_Barrier).Position,
                             (Lane.Reversed ? ((InterLane)Lane.Rx).Tx_Barrier : ((InterLane)Lane.Tx).Rx_Barrier).Position)];
             }
