@@ -21,7 +21,7 @@ namespace Soldalix
         protected int Port;
         private byte[] userIp;
 
-        private bool somethingdodgy = false;
+        private bool otherSubnetReply = false;
         public ConcurrentQueue<string[]> DataReturned = new ConcurrentQueue<string[]>();
 
         public event EventHandler<UDPEventArgs> CreationFailed;
@@ -55,9 +55,9 @@ namespace Soldalix
 
         public int Init()
         {
-            // If port 30303 already has a listener, no client is created and -1 is returned.
+            // If the port already has a listener, no client is created and -1 is returned.
             // Listen must not follow a -1.
-            if (IPGlobalProperties.GetIPGlobalProperties().GetActiveUdpListeners().Any(p => p.Port == 30303))
+            if (IPGlobalProperties.GetIPGlobalProperties().GetActiveUdpListeners().Any(p => p.Port == this.Port))
             {
                 this.CreationFailed?.Invoke(this, new UDPEventArgs(){ });
                 return -1;
@@ -157,8 +157,7 @@ namespace Soldalix
                 // flag, which is reported on Close. Before any "D" arrives, userIp is null and the
                 // catch absorbs it.
                 if (this.userIp[0] != return_ip[0] || this.userIp[1] != return_ip[1] || this.userIp[2] != return_ip[2])
-                    this.somethingdodgy = true;
-                    // Something dodgy
+                    this.otherSubnetReply = true;
             }
             catch 
             {
@@ -175,7 +174,7 @@ namespace Soldalix
             {
                 // No client is made when Init returned -1.
                 this.Udp?.Close();
-                if (this.somethingdodgy)
+                if (this.otherSubnetReply)
                     this.UserIPDifferntToDiscoveredSoldalixIP?.Invoke(this, new EventArgs());
             }
             catch (SocketException)

@@ -28,15 +28,14 @@ namespace Soldalix
                 // Stopped here and restarted only when the poll ends, so polls never overlap. The
                 // period is 500 ms plus the poll time.
                 timer.Stop();
-                ThreadStart threadStart = new ThreadStart(callTimerThread);
-                Thread thread = new Thread(threadStart);
+                Thread thread = new Thread(PollLanes);
                 // A background thread does not keep the process alive on exit.
                 thread.IsBackground = true;
                 thread.Start();
             };
         }
 
-        private void callTimerThread()
+        private void PollLanes()
         {
             try
             {

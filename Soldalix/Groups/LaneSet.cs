@@ -89,7 +89,7 @@ namespace Soldalix.Groups
         /// Adds each lane in the specified collection to the set.
         /// </summary>
         /// <param name="items"></param>
-        public void AddRange(IEnumerable<Lane> items)
+        public new void AddRange(IEnumerable<Lane> items)
         {
             foreach (Lane l in items) Add(l);
         }
