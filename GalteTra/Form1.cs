@@ -1041,7 +1041,7 @@ namespace GalteTra
             {
                 
 
-                var str = this.SelectedGroup;
+                var removedGroup = this.SelectedGroup;
 
                 //cleaning this groups and changing the current group
                 this.laneUCContainer1.SuspendLayout();
@@ -1059,8 +1059,8 @@ namespace GalteTra
                 this.laneUCContainer1.ResumeLayout();
                 //removing the group button from the menu
 
-                Groups.Remove(str);
-                var buttons = group_TSMI.DropDownItems.Find(str, true);
+                Groups.Remove(removedGroup);
+                var buttons = group_TSMI.DropDownItems.Find(removedGroup, true);
 
                 group_TSMI.DropDownItems.Remove(buttons[0]);
 
@@ -1069,9 +1069,9 @@ namespace GalteTra
                 access_TSMI.Enabled = false;
                 try
                 {
-                    if(File.Exists("Soldalix/" + str + ".txt"))
+                    if(File.Exists("Soldalix/" + removedGroup + ".txt"))
                     {
-                        File.Delete("Soldalix/" + str + ".txt");
+                        File.Delete("Soldalix/" + removedGroup + ".txt");
                     }
                 }
                 catch(Exception)
